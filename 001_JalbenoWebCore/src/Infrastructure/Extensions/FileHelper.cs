@@ -1,0 +1,29 @@
+using Microsoft.AspNetCore.StaticFiles;
+
+namespace Jalbeno.WebCore.Infrastructure.Extensions;
+
+public static class FileHelper
+{
+    public static FileExtensionContentTypeProvider m_fileExtensionContentTypeProvider = new FileExtensionContentTypeProvider();
+
+    public static bool IsImage(string file)
+    {
+        // Decided by file extension alone, and the content is not inspected. "photo.png" maps to
+        // "image/png".
+        if (m_fileExtensionContentTypeProvider.TryGetContentType(file, out string? mm))
+        {
+            return mm.StartsWith("image");
+        }
+        return false;
+    }
+
+    public static string GetMimeType(string file)
+    {
+        if (m_fileExtensionContentTypeProvider.TryGetContentType(file, out string? mm))
+        {
+            return mm;
+        }
+        // Returns null for unknown extensions.
+        return null;
+    }
+}
