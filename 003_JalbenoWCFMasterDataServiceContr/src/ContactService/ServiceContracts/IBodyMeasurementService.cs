@@ -1,0 +1,12 @@
+using Jalbeno.WCF.ContactService.Contracts.DataContracts;
+using System.ServiceModel;
+
+namespace Jalbeno.WCF.ContactService.Contracts.ServiceContracts
+{
+    [ServiceContract]
+    public interface IBodyMeasurementService
+    {
+        [OperationContract]
+        GetBodyMeasurementsResponse GetBodyMeasurements(GetBodyMeasurementsRequest request);
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace Jalbeno.WCF.MasterDataService.Contracts.DataContracts
+{
+    [DataContract]
+    public class RoleJobStepCategory
+    {
+        [DataMember]
+        public int RoleJobStepCategoryId { get; set; }
+
+        [DataMember]
+        public string Name { get; set; }
+
+        [DataMember]
+        public PreparationOrSceneStep PreparationOrSceneStep { get; set; }
+    }
+}
