@@ -9,7 +9,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 1 "C:\Users\devuser\VSW\Jalbeno.DC_3.x_cs\Jalbeno.DC_3.01_WS\Jalbeno.DC_3.01_WS\Views\_ViewImports.cshtml"
-using Jalbeno.WebCore.Views;
 
 #line default
 #line hidden
@@ -54,7 +53,6 @@ using DevExtreme.AspNet.Mvc;
 #line default
 #line hidden
 #line 11 "C:\Users\devuser\VSW\Jalbeno.DC_3.x_cs\Jalbeno.DC_3.01_WS\Jalbeno.DC_3.01_WS\Views\_ViewImports.cshtml"
-using Jalbeno.WebCore.Views;
 
 #line default
 #line hidden
@@ -69,12 +67,12 @@ using Jalbeno.WebCore.Properties;
 #line default
 #line hidden
 #line 9 "C:\Users\devuser\VSW\Jalbeno.DC_3.x_cs\Jalbeno.DC_3.01_WS\Jalbeno.DC_3.01_WS\Views\PersonalDutyRoster\Index.cshtml"
-using Jalbeno.TS_Framework.Authentication;
+using Jalbeno.Framework.Authentication;
 
 #line default
 #line hidden
 #line 10 "C:\Users\devuser\VSW\Jalbeno.DC_3.x_cs\Jalbeno.DC_3.01_WS\Jalbeno.DC_3.01_WS\Views\PersonalDutyRoster\Index.cshtml"
-using Jalbeno.TS_Framework;
+using Jalbeno.Framework;
 
 #line default
 #line hidden

@@ -14,25 +14,25 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Localization; 
     
     #line 2 "C:\Development\v4\Client\syrorel\Views\_ViewImports.cshtml"
-    using TS_WCF.ContactService.Contracts;
+    using Jalbeno.WCF.ContactService.Contracts;
     
     #line 3 "C:\Development\v4\Client\syrorel\Views\_ViewImports.cshtml"
-    using TS_WCF.Common.Contracts;
+    using Jalbeno.WCF.Common.Contracts;
     
     #line 4 "C:\Development\v4\Client\syrorel\Views\_ViewImports.cshtml"
-    using TS_WCF.ProductionService.Contracts;
+    using Jalbeno.WCF.ProductionService.Contracts;
     
     #line 5 "C:\Development\v4\Client\syrorel\Views\_ViewImports.cshtml"
-    using TS_WCF.SchedulesService.Contracts;
+    using Jalbeno.WCF.SchedulesService.Contracts;
     
     #line 6 "C:\Development\v4\Client\syrorel\Views\_ViewImports.cshtml"
-    using TS_WCF.WebCalendarService.Contracts;
+    using Jalbeno.WCF.WebCalendarService.Contracts;
     
     #line 7 "C:\Development\v4\Client\syrorel\Views\_ViewImports.cshtml"
-    using TS_WCF.DepartmentScheduleService.Contracts;
+    using Jalbeno.WCF.DepartmentScheduleService.Contracts;
     
     #line 8 "C:\Development\v4\Client\syrorel\Views\_ViewImports.cshtml"
-    using TS_WCF.DutyRosterService.Contracts;
+    using Jalbeno.WCF.DutyRosterService.Contracts;
     
     #line default
     #line hidden

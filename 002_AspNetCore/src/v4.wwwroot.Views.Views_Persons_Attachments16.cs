@@ -15,26 +15,16 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Localization;
     using Microsoft.AspNetCore.Mvc.Razor;
     using DevExtreme.AspNet.Mvc;
-    using Jalbeno.v4.WebCore;
-    using TS_Framework.Authentication;
-    using TS_Framework.Authentication.Entity;
-    using TS_Framework.Authentication.Extensions;
-    using TS_Framework.Content.Entity;
-    using TS_Framework.IO.Entity;
-    using TS_NHibernate.Common.Entity;
-    using TS_Utilities.DateTimeHelper.Entity;
-    using TS_WCF.Common.Contracts;
-    using TS_WCF.Contact.Entity;
-    using TS_WCF.DepartmentScheduleService.Contracts;
-    using TS_WCF.DutyRosterService.Contracts;
-    using TS_WCF.Production.Entity;
-    using TS_WCF.ProductionService.Contracts;
-    using TS_WCF.Schedule.Entity;
-    using TS_WCF.SchedulesService.Contracts;
-    using TS_WCF.WebCalendarService.Contracts;
-    using Jalbeno.Small.Tools.Extensions;
+    using Jalbeno.Framework.Authentication;
+    using Jalbeno.WCF.Common.Contracts;
+    using Jalbeno.WCF.DepartmentScheduleService.Contracts;
+    using Jalbeno.WCF.DutyRosterService.Contracts;
+    using Jalbeno.WCF.ProductionService.Contracts;
+    using Jalbeno.WCF.SchedulesService.Contracts;
+    using Jalbeno.WCF.WebCalendarService.Contracts;
     using Jalbeno.WebCore;
     using Jalbeno.WebCore.Models.Persons;
+    using PersonAttachmentExtendedEntity = Jalbeno.WebCore.Models.Persons.PersonAttachmentInfo;
     using Dx = DevExtreme.AspNet.Mvc.Factories;
 #line default
 

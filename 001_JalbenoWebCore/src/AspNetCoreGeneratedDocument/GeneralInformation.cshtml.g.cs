@@ -21,7 +21,6 @@ namespace AspNetCoreGeneratedDocument
     #line default
     #line hidden
     #line 3 "F:\Medienabteilung\Intendanz\Studio\Abteilungsleitung\MedienInspection\WebCore_master_new\Web Core_4.245.1.0\_ViewImports.cshtml"
-    using Jalbeno.WebCore.Authentication;
 
     #line default
     #line hidden

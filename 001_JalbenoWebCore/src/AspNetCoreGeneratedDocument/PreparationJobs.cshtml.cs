@@ -28,7 +28,6 @@ using Jalbeno.WebCore.Models;
 #nullable disable
 #nullable restore
 #line 3 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using Jalbeno.WebCore.Models.Accounts;
 
 #line default
 #line hidden
@@ -49,7 +48,6 @@ using DevExtreme.AspNet.Mvc;
 #nullable disable
 #nullable restore
 #line 7 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using Jalbeno.WebCore.Contracts.PersonStatusService;
 
 #line default
 #line hidden
@@ -63,7 +61,6 @@ using Jalbeno.WCF.DepartmentScheduleService.Contracts.DataContracts;
 #nullable disable
 #nullable restore
 #line 9 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using Jalbeno.WWebCore.Models.File;
 
 #line default
 #line hidden
@@ -112,21 +109,18 @@ using Jalbeno.WCF.ProductionService.Contracts;
 #nullable disable
 #nullable restore
 #line 16 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using TS_Framework.Guard;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 17 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using Jalbeno.WebCore.Models.Enumerations;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 18 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using Jalbeno.WWebCore.Models.Orders;
 
 #line default
 #line hidden
@@ -161,14 +155,12 @@ using Jalbeno.WCF.ContactService.Contracts.DataContracts;
 #nullable disable
 #nullable restore
 #line 24 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using Jalbeno.WebCore.Models.Tour;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 25 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using Jalbeno.WebCore.Models.Departments;
 
 #line default
 #line hidden
@@ -203,7 +195,6 @@ using Jalbeno.WCF.MasterDataService.Contracts;
 #nullable disable
 #nullable restore
 #line 30 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using Jalbeno.WWebCore.Models.Persons;
 
 #line default
 #line hidden
@@ -238,7 +229,6 @@ using Microsoft.Net.Http.Headers;
 #nullable disable
 #nullable restore
 #line 35 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using Jalbeno.WCF.SchedulesService.Contracts.DataContracts.DefaultStaff;
 
 #line default
 #line hidden
@@ -251,7 +241,6 @@ using Jalbeno.WCF.SchedulesService.Contracts.DataContracts.DefaultStaff;
 #nullable disable
 #nullable restore
 #line 37 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using Jalbeno.WebCore.Models.Contacts;
 
 #line default
 #line hidden
@@ -265,21 +254,18 @@ using Jalbeno.WCF.MasterDataService.Contracts.ServiceContracts;
 #nullable disable
 #nullable restore
 #line 39 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using AttachmentService.Contracts;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 40 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using Jalbeno.WebCore.Services;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 41 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using Jalbeno.WebCore.AppStart;
 
 #line default
 #line hidden
@@ -321,14 +307,13 @@ using Microsoft.AspNetCore.Http;
 #nullable disable
 #nullable restore
 #line 47 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using TS_Framework.Authentication;
+using Jalbeno.Framework.Authentication;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 48 "C:\App\trunk\Web\WebCore\Views\_ViewImports.cshtml"
-using AccountType = Jalbeno.WebCore.Models.Accounts.AccountType;
 
 #line default
 #line hidden

@@ -25,7 +25,6 @@ using Jalbeno.WebCore;
     #nullable disable
     #nullable restore
 #line 2 "C:\Projects\WebCore_V4\WebCore_V4\Views\_ViewImports.cshtml"
-using Jalbeno.WebCore.Extension;
 
 #line default
 #line hidden
@@ -46,7 +45,6 @@ using Jalbeno.WebCore.Models.Account;
     #nullable disable
     #nullable restore
 #line 5 "C:\Projects\WebCore_V4\WebCore_V4\Views\_ViewImports.cshtml"
-using Jalbeno.WebCore.Models.MasterData;
 
 #line default
 #line hidden

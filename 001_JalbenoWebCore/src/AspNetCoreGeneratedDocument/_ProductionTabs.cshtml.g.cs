@@ -13,15 +13,12 @@ namespace AspNetCoreGeneratedDocument
     using global::DevExtreme.AspNet.Mvc;
 #nullable restore
 #line 1 "R:\RosterApplications\Produktion\webcore4\Views\_ViewImports.cshtml"
-using JalbenoFramework
-= Jalbeno.Net.Common.Framework;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 2 "R:\RosterApplications\Produktion\webcore4\Views\_ViewImports.cshtml"
-using Jalbeno.Net.Common.Framework.TagHelpers;
 
 #line default
 #line hidden
@@ -42,7 +39,6 @@ using Microsoft.AspNetCore.Http;
 #nullable disable
 #nullable restore
 #line 5 "R:\RosterApplications\Produktion\webcore4\Views\_ViewImports.cshtml"
-using Microsoft.AspNetCore.Http.Authentication;
 
 #line default
 #line hidden
@@ -119,7 +115,7 @@ using System;
 #nullable disable
 #nullable restore
 #line 16 "R:\RosterApplications\Produktion\webcore4\Views\_ViewImports.cshtml"
-
+using Jalbeno.Framework.Extensions;
 #line default
 #line hidden
 #nullable disable
@@ -139,7 +135,6 @@ using Jalbeno.WebCore;
 #nullable disable
 #nullable restore
 #line 19 "R:\RosterApplications\Produktion\webcore4\Views\_ViewImports.cshtml"
-using NLog;
 
 #line default
 #line hidden

@@ -19,6 +19,7 @@ using Jalbeno.WebCore.Infrastructure.Authorization;
 using Jalbeno.WebCore.Infrastructure.DataService;
 using Jalbeno.WebCore.Models.Account;
 using Jalbeno.WebCore.Properties;
+using IAuthenticationService = Jalbeno.WCF.AuthenticationService.Contracts.ServiceContracts.IAuthenticationService;
 
 namespace Jalbeno.WebCore.Controllers
 {
@@ -256,6 +257,10 @@ namespace Jalbeno.WebCore.Controllers
                 {
                     var authenticationClient = m_serviceClientProvider.GetServiceClient<IAuthenticationService>(null);
                     var success = authenticationClient.Return(c => c.GeneratePasswordResetTokenAndSendMail(new GeneratePasswordResetCodeAndSendMailRequest {UserName = model.UserName})).Success;
+                    if (success)
+                    {
+                        return RedirectToAction("GeneratePasswordResetTokenSuccess");
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -331,7 +336,7 @@ namespace Jalbeno.WebCore.Controllers
 
             var personId = principal.GetPersonId();
             var imagePath = personId != null
-                ? Url.Action("ProfilePicture", "Persons", new {id = personId.Value})
+                ? Url.Action("ProfilePicture", "Persons", new {personId = personId.Value})
                 : Url.Content("~/images/person_256x256.png");
 
             var userProfile = new UserProfile

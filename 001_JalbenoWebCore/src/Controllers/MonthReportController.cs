@@ -14,7 +14,6 @@ using Jalbeno.WebCore.Infrastructure.Authorization;
 using Jalbeno.WebCore.Infrastructure.DataService;
 using Jalbeno.WebCore.Infrastructure.Cookies;
 using Jalbeno.WebCore.Properties;
-using Jalbeno.WebCore.WebControls;
 using Jalbeno.WebCore.Models.DutyRoster;
 using Jalbeno.WebCore.Models.MonthReport;
 

@@ -13,7 +13,6 @@ using Jalbeno.WCF.DepartmentScheduleService.Contracts.DataContracts;
 using Jalbeno.WCF.DepartmentScheduleService.Contracts.MessageContracts;
 using Jalbeno.WCF.DepartmentScheduleService.Contracts.ServiceContracts;
 using Jalbeno.WebCore.Api.Data;
-using Jalbeno.WebCore.Extensions;
 using Jalbeno.WebCore.Infrastructure;
 using Jalbeno.WebCore.Infrastructure.Authorization;
 using Jalbeno.WebCore.Infrastructure.Cookies;

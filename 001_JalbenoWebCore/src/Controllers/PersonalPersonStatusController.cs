@@ -6,8 +6,8 @@ using System.Threading.Tasks;
 using DevExtreme.AspNet.Data;
 using DevExtreme.AspNet.Mvc;
 using Newtonsoft.Json;
-using TS_WCF.PersonStatusService.Contracts.ServiceContracts;
-using TS_WCF.PersonStatusService.Contracts.DataContracts;
+using Jalbeno.WCF.PersonStatusService.Contracts.ServiceContracts;
+using Jalbeno.WCF.PersonStatusService.Contracts.DataContracts;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Authentication;
 using Jalbeno.WebCore.Infrastructure;
@@ -84,7 +84,7 @@ namespace Jalbeno.WebCore.Controllers
             if (!start.HasValue) start = DateTime.Today;
             if (!end.HasValue) end = DateTime.Today.AddDays(365d);
             PersonalPersonStatusModel model = new PersonalPersonStatusModel { Period = new Zeitraum(start, end)};
-            var serviceClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication(), apiMode: false);
+            var serviceClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
             model.ShiftTypes = new ShiftTypeDTO[0];
             int? personid = User.GetPersonId();
             if (User.IsInRole("WritePersonalPersonStatus") && personid != null)
@@ -133,7 +133,7 @@ namespace Jalbeno.WebCore.Controllers
 
         private async Task<ActionResult<List<PersonStatusModel>>> GetPersonStatusesFromDatabase(Period period, int personId)
         {
-            ServiceClient<IPersonStatusService> serviceClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication(), apiMode: false);
+            var serviceClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
             var clientProxy = serviceClient.Proxy;
             return clientProxy.GetPersonStatusByPerson(period, personId).Select(n => new PersonStatusModel(n)).ToList(); ;
         }
@@ -183,7 +183,7 @@ namespace Jalbeno.WebCore.Controllers
             var result = new EditablePersonStatusDto();
             result = ConvertToDto(newStatusModel, result);
             result.PersonId = (int)personid;
-            var serviceClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication(), apiMode: false);
+            var serviceClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
             EditablePersonStatusDto command = serviceClient.Proxy.SavePersStatus(result);
             if (command.ValidationInfos.Any())
             {
@@ -194,7 +194,7 @@ namespace Jalbeno.WebCore.Controllers
 
         public IActionResult DeletePersonStatus(int key, string values)
         {
-            ServiceClient<IPersonStatusService> pssClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication(), apiMode: false);
+            var pssClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
             var pss = pssClient.Proxy.GetEditablePersonStatusByID(key);
             if (!pssClient.Proxy.DeletePersonStatusDTO(pss))
             {
@@ -237,7 +237,7 @@ namespace Jalbeno.WebCore.Controllers
             {
                 return BadRequest("Key is 0");
             }
-            ServiceClient<IPersonStatusService> pssClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication(), apiMode: false);
+            var pssClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
             var pss = pssClient.Proxy.GetEditablePersonStatusByID(key);
             if (!values.Any())
             {
@@ -247,7 +247,7 @@ namespace Jalbeno.WebCore.Controllers
             JsonConvert.PopulateObject(values, statusModel);
             pss = ConvertToDto(statusModel, pss);
             pss = pssClient.Proxy.ValidatePersStatusDTO(pss);
-            var serviceClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication(), apiMode: false);
+            var serviceClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
             serviceClient.Proxy.SavePersStatus(pss);
             return Ok();
         }

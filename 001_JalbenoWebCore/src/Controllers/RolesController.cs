@@ -7,12 +7,9 @@ using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.ServiceProxy;
 using Jalbeno.WCF.ProductionService.Contracts.DataContracts;
 using Jalbeno.WCF.ProductionService.Contracts.ServiceContracts;
-using Jalbeno.WebCore.Filters;
 using Jalbeno.WebCore.Infrastructure.Authorization;
 using Jalbeno.WebCore.Infrastructure.Cookies;
 using Jalbeno.WebCore.Infrastructure.DataService;
-using Jalbeno.WebCore.Infrastructure.HtmlHelpers;
-using Jalbeno.WebCore.Infrastructure.String;
 using Jalbeno.WebCore.Infrastructure;
 using Jalbeno.WebCore.Models.Roles;
 

@@ -22,6 +22,7 @@ namespace Jalbeno.WebCore.Controllers
     using System.Globalization;
     using System.Linq;
     using Jalbeno.WebCore.Api.Data;
+    using Season = Jalbeno.WCF.Common.Contracts.DataContracts.Season;
     using Jalbeno.WebCore.Models.Schedules;
     using Jalbeno.WebCore.Infrastructure;
     using Microsoft.AspNetCore.Mvc;

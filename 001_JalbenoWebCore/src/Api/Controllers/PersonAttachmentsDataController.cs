@@ -60,8 +60,7 @@ namespace Jalbeno.WebCore.Api.Controllers {
 		///	File attachment
 		/// </remarks>
 		[HttpGet]
-		[ProducesResponseType(typeof(FileContentResult), 200)]
-		[Produces(MediaTypeNames.Application.Octet)]
+		[ProducesResponseType(typeof(FileContentResult), 200, MediaTypeNames.Application.Octet)]
 		public ActionResult Get([FromQuery]int id)
 		{
 			// The second argument is passed through to the attachment client factory unchanged.

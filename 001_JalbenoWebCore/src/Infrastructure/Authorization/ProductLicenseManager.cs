@@ -1,4 +1,5 @@
 using System.Security.Claims;
+using Jalbeno.Framework.Extensions;
 
 namespace Jalbeno.WebCore.Infrastructure.Authorization
 {

@@ -6,7 +6,7 @@ public static class FileHelper
 {
     public static FileExtensionContentTypeProvider m_fileExtensionContentTypeProvider = new FileExtensionContentTypeProvider();
 
-    public static bool IsImage(string file)
+    public static bool IsImage(this string file)
     {
         // Decided by file extension alone, and the content is not inspected. "photo.png" maps to
         // "image/png".
@@ -17,7 +17,7 @@ public static class FileHelper
         return false;
     }
 
-    public static string GetMimeType(string file)
+    public static string GetMimeType(this string file)
     {
         if (m_fileExtensionContentTypeProvider.TryGetContentType(file, out string? mm))
         {

@@ -117,7 +117,7 @@ internal class NavigationMenuService : INavigationMenuService
             Icon = "fas fa-bug",
             IsAuthenticationRequired = false,
             OrderIndex = int.MinValue,
-            Url = swaggerUiOptions.RoutePrefix,
+            Url = urlHelper.Content("~/" + swaggerUiOptions.RoutePrefix),
         };
 
         return menuEntryNode;

@@ -1,4 +1,5 @@
 using Microsoft.AspNetCore.Mvc;
+using Jalbeno.WebCore.Controllers;
 
 namespace Jalbeno.WebCore.Models.Persons
 {
@@ -25,9 +26,9 @@ namespace Jalbeno.WebCore.Models.Persons
       {
          return new[]
          {
-            new PersonPage(PersonPageType.GeneralInformation, "Allgemein", urlHelper.Action(nameof(PersonsController.GeneralInformation), "Persons", new { id = personId})),
-            new PersonPage(PersonPageType.Measures, "Maße", urlHelper.Action(nameof(PersonsController.Measures), "Persons", new { id = personId})),
-            new PersonPage(PersonPageType.Attachments, "Anhänge", urlHelper.Action(nameof(PersonsController.Attachments), "Persons", new { id = personId})),
+            new PersonPage(PersonPageType.GeneralInformation, "Allgemein", urlHelper.Action(nameof(PersonsController.GeneralInformation), "Persons", new { personId })),
+            new PersonPage(PersonPageType.Measures, "Maße", urlHelper.Action(nameof(PersonsController.Measures), "Persons", new { personId })),
+            new PersonPage(PersonPageType.Attachments, "Anhänge", urlHelper.Action(nameof(PersonsController.Attachments), "Persons", new { personId })),
          };
       }
    }

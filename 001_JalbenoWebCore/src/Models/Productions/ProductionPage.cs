@@ -1,4 +1,5 @@
 using Microsoft.AspNetCore.Mvc;
+using Jalbeno.WebCore.Controllers;
 
 namespace Jalbeno.WebCore.Models.Productions
 {
@@ -25,8 +26,8 @@ namespace Jalbeno.WebCore.Models.Productions
       {
          return new[]
          {
-            new ProductionPage(ProductionPageType.GeneralInformation, "Allgemein", urlHelper.Action(nameof(ProductionsController.GeneralInformation), "Productions", new { id = productionId})),
-            new ProductionPage(ProductionPageType.Roles, "Rollen", urlHelper.Action(nameof(ProductionsController.Roles), "Productions", new { id = productionId})),
+            new ProductionPage(ProductionPageType.GeneralInformation, "Allgemein", urlHelper.Action(nameof(ProductionsController.GeneralInformation), "Productions", new { productionId })),
+            new ProductionPage(ProductionPageType.Roles, "Rollen", urlHelper.Action(nameof(ProductionsController.Roles), "Productions", new { productionId })),
          };
       }
    }

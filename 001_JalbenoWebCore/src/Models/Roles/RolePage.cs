@@ -1,4 +1,5 @@
 using Microsoft.AspNetCore.Mvc;
+using Jalbeno.WebCore.Controllers;
 
 namespace Jalbeno.WebCore.Models.Roles
 {
@@ -25,9 +26,9 @@ namespace Jalbeno.WebCore.Models.Roles
       {
          return new[]
          {
-            new RolePage(RolePageType.GeneralInformation, "Allgemein", urlHelper.Action(nameof(RolesController.GeneralInformation), "Roles", new { id = roleId})),
-            new RolePage(RolePageType.PreparationJobs, "Vorbereitung", urlHelper.Action(nameof(RolesController.PreparationJobs), "Roles", new { id = roleId})),
-            new RolePage(RolePageType.SceneJobs, "Vorstellungsbetreuung", urlHelper.Action(nameof(RolesController.SceneJobs), "Roles", new { id = roleId})),
+            new RolePage(RolePageType.GeneralInformation, "Allgemein", urlHelper.Action(nameof(RolesController.GeneralInformation), "Roles", new { roleId })),
+            new RolePage(RolePageType.PreparationJobs, "Vorbereitung", urlHelper.Action(nameof(RolesController.PreparationJobs), "Roles", new { roleId })),
+            new RolePage(RolePageType.SceneJobs, "Vorstellungsbetreuung", urlHelper.Action(nameof(RolesController.SceneJobs), "Roles", new { roleId })),
          };
       }
    }

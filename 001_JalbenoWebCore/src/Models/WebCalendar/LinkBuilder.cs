@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Mvc;
 using System;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.WCF.WebCalendarService.Contracts.DataContracts;
+using Jalbeno.WebCore.Controllers;
 using Jalbeno.WebCore.Infrastructure;
 using Jalbeno.WebCore.Infrastructure.Extensions;
 

@@ -32,7 +32,7 @@ namespace Jalbeno.WebCore.Models.WebCalendar
             {
                ExeConfigFilename = settingsFilePath,
             };
-            var configuration = ConfigurationManager.OpenMappedExeConfiguration(configFileMap, ConfigurationUserLevel.None);
+            var configuration = System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(configFileMap, ConfigurationUserLevel.None);
             var enabledSetting = configuration.AppSettings.Settings["WebcalsEnabled"];
             // A missing or unparsable value keeps the current setting.
             if (bool.TryParse(enabledSetting?.Value, out var enabled))

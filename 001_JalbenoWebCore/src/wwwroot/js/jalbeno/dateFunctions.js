@@ -1,0 +1,2 @@
+// Shared date helpers; the pages that load this file call none of their own yet.
+var Jalbeno = Jalbeno || {};

@@ -1,0 +1,24 @@
+// Stand-in for the maker's framework library Jalbeno.Framework: written from its callers in this project.
+namespace Jalbeno.Framework.ServiceProxy;
+
+// The caller of the service operation that is running: its access token and database identifier.
+public class ServiceCallContext
+{
+    private static readonly AsyncLocal<ServiceCallContext> s_current = new();
+
+    internal ServiceCallContext(string token, string databaseIdentifier)
+    {
+        Token = token;
+        DatabaseIdentifier = databaseIdentifier;
+    }
+
+    public static ServiceCallContext Current
+    {
+        get => s_current.Value;
+        internal set => s_current.Value = value;
+    }
+
+    public string Token { get; }
+
+    public string DatabaseIdentifier { get; }
+}
