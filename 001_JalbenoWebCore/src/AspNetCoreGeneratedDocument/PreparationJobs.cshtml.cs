@@ -381,7 +381,7 @@ WriteAttributeValue("", 265, Url.Content("~/js/jalbeno/miscFunctions.js"), 265, 
 #line default
 #line hidden
 #nullable disable
-                WriteLiteral("\";\r\n\t\t\twindow.location.href = Jalbeno.Tools.getCiscoVpnCompatibleUrl(uri + \"?roleJobId=\" + roleJobStep.RoleJobStepId);\r\n\t\t}\r\n\t\tfunction onInitNewRow(e) {\r\n\t\t\te.data.RoleId = roleId;\r\n\t\t}\r\n\t\tfunction gridOnEditingStart(e) {\r\n\t\t\tconsole.log('gridOnEditingStart:', { e });\r\n\t\t\trowData = e.data;\r\n\t\t}\r\n\t\tfunction profileImageTemplate(data, itemElement) {\r\n\t\t\tvar uri = \"");
+                WriteLiteral("\";\r\n\t\t\twindow.location.href = Jalbeno.Tools.getCiscoVpnCompatibleUrl(uri + \"?roleJobStepId=\" + roleJobStep.RoleJobStepId);\r\n\t\t}\r\n\t\tfunction onInitNewRow(e) {\r\n\t\t\te.data.RoleId = roleId;\r\n\t\t}\r\n\t\tfunction gridOnEditingStart(e) {\r\n\t\t\tconsole.log('gridOnEditingStart:', { e });\r\n\t\t\trowData = e.data;\r\n\t\t}\r\n\t\tfunction profileImageTemplate(data, itemElement) {\r\n\t\t\tvar uri = \"");
 #nullable restore
 #line 29 "C:\App\trunk\Web\WebCore\Views\Roles\PreparationJobs.cshtml"
                 Write(Url.Action("Picture", "RoleJobSteps"));
