@@ -114,9 +114,8 @@ namespace Jalbeno.WebCore.Controllers
             }
             else
             {
-                string startString = pstring.Substring(pstring.IndexOf("start")+14, 10);
-                string endString = pstring.Substring(pstring.IndexOf("end")+12, 10);
-                period = ParsePeriodString(startString + "-" + endString);
+                period = JsonConvert.DeserializeObject<Period>(Request.Query["PeriodValue"], new JsonSerializerSettings { DateTimeZoneHandling = DateTimeZoneHandling.Local });
+                period = new Period { Start = period.Start.Date, End = period.End.Date };
             }
             return await GetPersonPersonStatus(period);
         }
@@ -247,6 +246,10 @@ namespace Jalbeno.WebCore.Controllers
             JsonConvert.PopulateObject(values, statusModel);
             pss = ConvertToDto(statusModel, pss);
             pss = pssClient.Proxy.ValidatePersStatusDTO(pss);
+            if (pss.ValidationInfos.Any())
+            {
+                return BadRequest(pss.ValidationInfos.JoinToString("</br>", n => n.Text));
+            }
             var serviceClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
             serviceClient.Proxy.SavePersStatus(pss);
             return Ok();
