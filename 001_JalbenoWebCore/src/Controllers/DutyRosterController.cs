@@ -156,6 +156,7 @@ namespace Jalbeno.WebCore.Controllers
                 var printDepartments = printServiceClient.Return(s => s.GetDepartments());
                 ViewBag.Title = Resources.DutyRosterController_Index_Title;
                 ViewBag.Departments = printDepartments;
+                ViewBag.SeasonsList = m_serviceClientProvider.GetServiceClient<IMasterDataService>(User.GetAuthentication()).Return(s => s.GetSeasons());
                 ViewBag.Error = Resources.DutyRosterController_Index_CreateReportFailed;
                 return View(model);
             }

@@ -26,8 +26,8 @@ namespace Jalbeno.WebCore.Models.WebCalendar
       /// </summary>
       public WebCalendarLinkData GetWebCalendarLinkData(WebCalendarProfile calendarProfile, WebCalendarSettings webCalendarSettings)
       {
-         string internalLink = m_urlHelper.Action(nameof(WebCalendarController.Export), "WebCalendar", new { id = calendarProfile.Id, fileName = "basic.ics" });
-         string externalLink = m_urlHelper.Action(nameof(WebCalendarController.Export), "WebCalendar", new { id = calendarProfile.Id, fileName = "basic.ics" }, m_request.Scheme);
+         string internalLink = m_urlHelper.Action(nameof(WebCalendarController.Export), "WebCalendar", new { id = calendarProfile.Id, name = "basic.ics" });
+         string externalLink = m_urlHelper.Action(nameof(WebCalendarController.Export), "WebCalendar", new { id = calendarProfile.Id, name = "basic.ics" }, m_request.Scheme);
          var webcalLinkBuilder = new UriBuilder(externalLink);
          // The absolute URL carries the host the app itself sees, so a forwarded host replaces it
          // to give subscribers an address that resolves outside the proxy.

@@ -4,7 +4,8 @@ var Jalbeno = Jalbeno || {};
 Jalbeno.MonthReport = function () {
 };
 
-// The months of the season: Start as the form data writes dates ("yyyy-MM-01T00:00:00"), with the month's name.
+// The months of the season: Start as the form data writes dates ("yyyy-MM-01T00:00:00"; the first month
+// from the season's first day, so that the remembered month lies in the season), with the month's name.
 Jalbeno.MonthReport.prototype.getMonths = function (season) {
 	var months = [];
 	if (!season) {
@@ -14,7 +15,7 @@ Jalbeno.MonthReport.prototype.getMonths = function (season) {
 	var end = new Date(season.Period.End.substring(0, 7) + "-01T00:00:00");
 	for (; date <= end; date.setMonth(date.getMonth() + 1)) {
 		months.push({
-			Start: date.getFullYear() + "-" + ("0" + (date.getMonth() + 1)).slice(-2) + "-01T00:00:00",
+			Start: months.length ? date.getFullYear() + "-" + ("0" + (date.getMonth() + 1)).slice(-2) + "-01T00:00:00" : season.Period.Start.substring(0, 10) + "T00:00:00",
 			DisplayName: DevExpress.localization.formatDate(date, "monthAndYear")
 		});
 	}

@@ -1,0 +1,204 @@
+using System.Net;
+using System.Text;
+using System.Text.Json;
+using Jalbeno.DataService;
+
+namespace Jalbeno.WebCore.Tests;
+
+// Issue 9, productions (licensed by theaMaskWeb), roles and role job steps (any signed-in user): jobs 19-22.
+[Collection(nameof(WebApp))]
+public class ProductionsAndRolesTests(WebApp app)
+{
+    private async Task<HttpClient> Licensed()
+    {
+        TestAccess.GrantProductRole("anna", "theaMaskWeb");
+        return await app.SignedIn("anna");
+    }
+
+    private static FormUrlEncodedContent Form(params string[] nameValues) =>
+        new(nameValues.Chunk(2).Select(p => KeyValuePair.Create(p[0], p[1])));
+
+    private static async Task<JsonElement[]> Steps(HttpClient client, string grid, int roleId) =>
+        JsonDocument.Parse(await client.GetStringAsync($"/RoleJobSteps/Get{grid}RoleJobSteps?roleId={roleId}&skip=0&take=20"))
+            .RootElement.EnumerateArray().ToArray();
+
+    [Fact]
+    public async Task ProductionsContentListsTheSeasonsProductionsAsListOrTiles()
+    {
+        var client = await Licensed();
+        Assert.Contains("productions.searchProductionsUrl = \"/_api/v1/Productions\"", await client.GetStringAsync("/en-GB/Productions"));
+
+        var list = await client.PostAsync("/Productions/GetProductionsContent?seasonId=2", null);
+        var html = JsonDocument.Parse(await list.Content.ReadAsStringAsync()).RootElement.GetProperty("Html").GetString();
+        Assert.Contains("productions-list", html);
+        Assert.Contains("GeneralInformation?productionId=1\"", html);
+        Assert.Contains("GeneralInformation?productionId=2\"", html);
+        Assert.DoesNotContain("productionId=3", html);
+
+        var tiles = await client.PostAsync("/Productions/GetProductionsContent?seasonId=2&viewType=2", null);
+        html = JsonDocument.Parse(await tiles.Content.ReadAsStringAsync()).RootElement.GetProperty("Html").GetString();
+        Assert.Contains("productions-tiles", html);
+        Assert.Contains("src=\"/de-DE/Productions/ProductionPicture?productionId=2\"", html);
+    }
+
+    [Fact]
+    public async Task SavedProductionsFilterPrefillsTheSearchAndLimitsRoleCastsToTheSeason()
+    {
+        var client = await Licensed();
+        var cast = await client.GetStringAsync("/Roles/GeneralInformation?roleId=3");
+        Assert.Contains("Richter, Paul", cast);
+
+        var saved = await client.PostAsync("/Productions/SaveSearchProductionsFilter",
+            new StringContent("{\"SearchText\":\"Zau\",\"SeasonId\":2}", Encoding.UTF8, "application/json"));
+        Assert.Equal(HttpStatusCode.OK, saved.StatusCode);
+
+        var page = await client.GetStringAsync("/Productions");
+        Assert.Contains("\"value\":\"Zau\"", page);
+        Assert.Contains("\"value\":2,", page);
+        // Tamino's former cast (last season) drops out; the current one stays.
+        cast = await client.GetStringAsync("/Roles/GeneralInformation?roleId=3");
+        Assert.Contains("Fischer, Tobias", cast);
+        Assert.DoesNotContain("Richter, Paul", cast);
+    }
+
+    [Fact]
+    public async Task ProductionPagesShowTheProductionWithTabsRolesPictureAndScenes()
+    {
+        var client = await Licensed();
+
+        var general = await client.GetStringAsync("/de/Productions/GeneralInformation?productionId=1");
+        Assert.Contains(">Die Zauberfl&#xF6;te (ZF)</h2>", general);
+        Assert.Contains("\"content\":\"/de/Productions/Roles?productionId=1\"", general);
+        Assert.Contains("src=\"/de/Productions/ProductionPicture?productionId=1\"", general);
+
+        var roles = await client.GetStringAsync("/Productions/Roles?productionId=1");
+        Assert.Contains("\"selectedIndex\":1", roles);
+        Assert.Contains("\"Name\":\"Tamino\"", roles);
+        Assert.DoesNotContain("\"Name\":\"Marcello\"", roles);
+
+        Assert.Contains(">Die Zauberfl&#xF6;te (ZF)</h2>", await client.GetStringAsync("/Productions/Activities?productionId=1"));
+
+        // The first image attachment (not the programme PDF before it) is the picture.
+        var picture = await client.GetAsync("/Productions/ProductionPicture?productionId=1");
+        Assert.Equal("image/png", picture.Content.Headers.ContentType.MediaType);
+
+        var scenes = JsonDocument.Parse(await client.GetStringAsync("/Productions/GetScenes?roleId=1")).RootElement;
+        Assert.Equal([1, 2, 3, 4, 5], scenes.EnumerateArray().Select(s => s.GetProperty("SceneId").GetInt32()));
+    }
+
+    [Fact]
+    public async Task RolePagesShowTheRoleWithTabsToAnyUser()
+    {
+        var client = await app.SignedIn("max");
+
+        var general = await client.GetStringAsync("/de/Roles/GeneralInformation?roleId=1");
+        Assert.Contains(">Die Zauberfl&#xF6;te - Pamina</h2>", general);
+        Assert.Contains("\"content\":\"/de/Roles/PreparationJobs?roleId=1\"", general);
+        Assert.Contains("\"content\":\"/de/Roles/SceneJobs?roleId=1\"", general);
+        Assert.Contains("\"PersonKeyName\":\"Berger, Anna\"", general);
+
+        var preparation = await client.GetStringAsync("/Roles/PreparationJobs?roleId=1");
+        Assert.Contains("\"selectedIndex\":1", preparation);
+        Assert.Contains("\"loadUrl\":\"/de-DE/RoleJobSteps/GetPreparationRoleJobSteps\"", preparation);
+        Assert.Contains("var roleId = 1;", preparation);
+
+        var scene = await client.GetStringAsync("/Roles/SceneJobs?roleId=1");
+        Assert.Contains("\"selectedIndex\":2", scene);
+        Assert.Contains("\"loadUrl\":\"/de-DE/RoleJobSteps/GetSceneRoleJobSteps\"", scene);
+    }
+
+    [Fact]
+    public async Task RoleJobStepsAreListedAddedChangedAndDeleted()
+    {
+        var client = await app.SignedIn("max");
+        Assert.Equal([5], (await Steps(client, "Preparation", 2)).Select(s => s.GetProperty("RoleJobStepId").GetInt32()));
+        Assert.Equal([6], (await Steps(client, "Scene", 2)).Select(s => s.GetProperty("RoleJobStepId").GetInt32()));
+
+        var added = await client.PostAsync("/RoleJobSteps/InsertRoleJobStep",
+            Form("values", "{\"RoleId\":2,\"RoleJobStepCategoryId\":1,\"Sort\":99,\"Description\":\"tests9 added\"}"));
+        Assert.Equal(HttpStatusCode.OK, added.StatusCode);
+        var id = (await Steps(client, "Preparation", 2)).Single(s => s.GetProperty("Description").GetString() == "tests9 added").GetProperty("RoleJobStepId").GetInt32();
+
+        var changed = await client.PutAsync("/RoleJobSteps/UpdateRoleJobStep", Form("key", $"{id}", "values", "{\"Description\":\"tests9 changed\"}"));
+        Assert.Equal(HttpStatusCode.OK, changed.StatusCode);
+        var step = (await Steps(client, "Preparation", 2)).Single(s => s.GetProperty("RoleJobStepId").GetInt32() == id);
+        Assert.Equal("tests9 changed", step.GetProperty("Description").GetString());
+        Assert.Equal(99, step.GetProperty("Sort").GetInt32());
+
+        var deleted = await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "/RoleJobSteps/DeleteRoleJobStep") { Content = Form("key", $"{id}") });
+        Assert.Equal(HttpStatusCode.OK, deleted.StatusCode);
+        Assert.Single(await Steps(client, "Preparation", 2));
+
+        var cast = JsonDocument.Parse(await client.GetStringAsync("/RoleJobSteps/GetBasicCastPersons?roleId=1")).RootElement;
+        Assert.Equal([4, 1], cast.EnumerateArray().Select(p => p.GetProperty("PersonId").GetInt32()));
+
+        var picture = await client.GetAsync("/RoleJobSteps/Picture?roleJobStepId=1");
+        Assert.Equal("image/png", picture.Content.Headers.ContentType.MediaType);
+        Assert.NotEqual(await client.GetByteArrayAsync("/images/roleJobStep_256x256.png"), await picture.Content.ReadAsByteArrayAsync());
+    }
+
+    [Fact]
+    public async Task RoleJobStepPageShowsTheSceneOrThePreparationView()
+    {
+        var client = await app.SignedIn("max");
+
+        var scene = await client.GetStringAsync("/RoleJobSteps/RoleJobStep?roleJobStepId=3");
+        Assert.Contains(">Pam - Umziehen</h2>", scene);
+        Assert.Contains("\"dataField\":\"SceneName\"", scene);
+
+        var preparation = await client.GetStringAsync("/RoleJobSteps/RoleJobStep?roleJobStepId=1");
+        Assert.Contains(">Pam - Schminken</h2>", preparation);
+        Assert.DoesNotContain("\"dataField\":\"SceneName\"", preparation);
+    }
+
+    [Fact]
+    public async Task RoleJobStepWritesAreRefusedWithTheirMessages()
+    {
+        var client = await app.SignedIn("max");
+
+        async Task Refused(HttpResponseMessage response, string message)
+        {
+            Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+            Assert.Contains(message, await response.Content.ReadAsStringAsync());
+        }
+
+        await Refused(await client.PutAsync("/RoleJobSteps/UpdateRoleJobStep", Form("key", "0", "values", "{\"Sort\":2}")), "roleJobStepId is 0");
+        await Refused(await client.PutAsync("/RoleJobSteps/UpdateRoleJobStep", Form("key", "5")), "no Changes");
+        await Refused(await client.PutAsync("/RoleJobSteps/UpdateRoleJobStep", Form("key", "5", "values", "{\"SceneId\":6}")), "gehört nicht zur Produktion");
+        await Refused(await client.PostAsync("/RoleJobSteps/InsertRoleJobStep", Form("values", "{\"RoleId\":2,\"RoleJobStepCategoryId\":999}")), "gültige Aufgabe");
+        await Refused(await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "/RoleJobSteps/DeleteRoleJobStep") { Content = Form("key", "999999") }), "nicht gefunden");
+        Assert.Equal("Vogelmaske, grüne Akzente", (await Steps(client, "Preparation", 2)).Single().GetProperty("Description").GetString());
+    }
+
+    [Fact]
+    public async Task UnknownIdsAnswerNotFound()
+    {
+        var client = await Licensed();
+        foreach (var url in new[]
+                 {
+                     "/Persons/GeneralInformation?personId=999", "/Persons/Measures?personId=999", "/Persons/Attachments?personId=999",
+                     "/Productions/GeneralInformation?productionId=999", "/Productions/Roles?productionId=999", "/Productions/Activities?productionId=999",
+                     "/Productions/GetScenes?roleId=999", "/Roles/GeneralInformation?roleId=999", "/Roles/PreparationJobs?roleId=999", "/Roles/SceneJobs?roleId=999",
+                     "/RoleJobSteps/RoleJobStep?roleJobStepId=999", "/RoleJobSteps/GetPreparationRoleJobSteps?roleId=999",
+                     "/RoleJobSteps/GetSceneRoleJobSteps?roleId=999", "/RoleJobSteps/GetBasicCastPersons?roleId=999",
+                 })
+        {
+            Assert.True(HttpStatusCode.NotFound == (await client.GetAsync(url)).StatusCode, url);
+        }
+    }
+
+    [Fact]
+    public async Task PicturesFallBackToTheDefaultImageWhenThereIsNone()
+    {
+        var client = await Licensed();
+        foreach (var (url, image) in new[]
+                 {
+                     ("/Persons/ProfilePicture?personId=2", "/images/person_256x256.png"),
+                     ("/Productions/ProductionPicture?productionId=3", "/images/no_picture_300x200.gif"),
+                     ("/RoleJobSteps/Picture?roleJobStepId=2", "/images/roleJobStep_256x256.png"),
+                 })
+        {
+            Assert.Equal(await client.GetByteArrayAsync(image), await client.GetByteArrayAsync(url));
+        }
+    }
+}
