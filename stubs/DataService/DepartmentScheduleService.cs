@@ -76,7 +76,13 @@ public class DepartmentScheduleService : IDepartmentScheduleService
         {
             var contract = Store.FindContract(contractId).Contract ?? throw Faults.Create($"Der Vertrag {contractId} existiert nicht.");
             ReadableDepartment(user, contract.DepartmentId);
-            return CreateData(user, contract.DepartmentId, period, [contractId]);
+            // The contract with the others of its instrument, which the instrument's cast sum counts.
+            var workAreaId = Store.WorkAreaOf(contractId)?.WorkAreaId;
+            var contracts = Store.Contracts()
+                .Where(c => c.Contract.DepartmentId == contract.DepartmentId && DataStore.Covers(c.Contract, period.Start, period.End))
+                .Where(c => Store.WorkAreaOf(c.Contract.ContractId)?.WorkAreaId == workAreaId)
+                .Select(c => c.Contract.ContractId);
+            return CreateData(user, contract.DepartmentId, period, contracts.Append(contractId).Distinct());
         }
     }
 

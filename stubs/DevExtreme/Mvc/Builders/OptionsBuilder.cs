@@ -139,7 +139,7 @@ public abstract class WidgetBuilder<TSelf> : OptionsBuilder<TSelf>, IHtmlContent
         }
         var elementId = id ?? TemplateState.NewId();
         writer.Write("<div id=\"" + encoder.Encode(elementId) + "\"></div>" + state.TakePending());
-        writer.Write("<script>$(function(){$(" + ScriptWriter.Json("#" + elementId) + ")." + WidgetName + "(" + options + ");});</script>");
+        writer.Write("<script>DevExpress.utils.readyCallbacks.add(function(){$(" + ScriptWriter.Json("#" + elementId) + ")." + WidgetName + "(" + options + ");});</script>");
     }
 
     private sealed class AttributesBuilder : OptionsBuilder

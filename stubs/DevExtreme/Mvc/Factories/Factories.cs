@@ -103,7 +103,7 @@ public class WidgetFactory
 
         public void Dispose()
         {
-            writer.Write("</div><script>$(function(){$(\"#" + id + "\").dxValidationGroup({});});</script>");
+            writer.Write("</div><script>DevExpress.utils.readyCallbacks.add(function(){$(\"#" + id + "\").dxValidationGroup({});});</script>");
         }
     }
 }
