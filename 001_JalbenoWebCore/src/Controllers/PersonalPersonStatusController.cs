@@ -238,7 +238,7 @@ namespace Jalbeno.WebCore.Controllers
             }
             var pssClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
             var pss = pssClient.Proxy.GetEditablePersonStatusByID(key);
-            if (!values.Any())
+            if (string.IsNullOrEmpty(values))
             {
                 return BadRequest("No Values to Change");
             }
