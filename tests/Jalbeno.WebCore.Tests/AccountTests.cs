@@ -135,7 +135,7 @@ public class AccountTests(WebApp app)
     [Fact]
     public async Task CookieWhoseTokenExpiredIsRejected()
     {
-        var logon = await app.Client().PostAsync("/Account/Logon", Form("UserName", "anna", "Password", "anna"));
+        var logon = await app.Client().PostAsync("/Account/Logon", Form("UserName", "max", "Password", "max"));
         var cookie = logon.Headers.GetValues("Set-Cookie").Single(c => c.StartsWith(".AspNetCore.Cookies=")).Split(';')[0];
         var format = app.Services.GetRequiredService<IOptionsMonitor<CookieAuthenticationOptions>>().Get("Cookies").TicketDataFormat;
         var ticket = format.Unprotect(cookie[(cookie.IndexOf('=') + 1)..]);
