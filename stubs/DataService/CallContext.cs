@@ -12,6 +12,7 @@ namespace Jalbeno.DataService;
 public static class CallContext
 {
     private static readonly TimeSpan s_tokenLifetime = TimeSpan.FromHours(4);
+    private static readonly string[] s_permissionRoles = ["WritePersonalPersonStatus"];
 
     private static readonly TokenValidationParameters s_validation = new()
     {
@@ -68,7 +69,8 @@ public static class CallContext
         }
         lock (DataStore.Instance.SyncRoot)
         {
-            claims.AddRange(user.PermissionRoles.Concat(user.ProductRoles).Select(r => new Claim(JalbenoClaimTypes.Role, r)));
+            // Only the data service's own permission roles come from the seed, so that no seed entry can carry a licence.
+            claims.AddRange(user.PermissionRoles.Intersect(s_permissionRoles).Concat(user.ProductRoles).Select(r => new Claim(JalbenoClaimTypes.Role, r)));
         }
         var expires = DateTime.UtcNow.Add(s_tokenLifetime);
         var token = new JwtSecurityToken(JalbenoDataServiceOptions.Issuer, null, claims, DateTime.UtcNow, expires, JalbenoDataServiceOptions.SigningCredentials);
