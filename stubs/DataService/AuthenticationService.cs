@@ -12,8 +12,8 @@ public class AuthenticationService : IAuthenticationService
 
     public JsonWebToken Authenticate(string userName, string password)
     {
-        var user = FindUser(userName);
-        if (user == null || user.Password == null || user.Password != password)
+        var user = DataStore.Instance.FindUser(userName);
+        if (user == null || user.IsPublicUser || user.Password == null || user.Password != password)
         {
             throw Faults.Create("Benutzername oder Passwort ist falsch.");
         }
@@ -52,9 +52,8 @@ public class AuthenticationService : IAuthenticationService
     // Mail is not sent: the reset link is written to the console.
     public GeneratePasswordResetCodeAndSendMailResponse GeneratePasswordResetTokenAndSendMail(GeneratePasswordResetCodeAndSendMailRequest request)
     {
-        var userName = request?.UserName;
-        var user = string.IsNullOrEmpty(userName) || userName.Contains('\\') ? null : FindUser(userName);
-        if (user == null || user.Password == null)
+        var user = DataStore.Instance.FindUser(request?.UserName);
+        if (user == null || user.IsPublicUser || user.Password == null)
         {
             return new GeneratePasswordResetCodeAndSendMailResponse { Success = false };
         }
@@ -88,15 +87,6 @@ public class AuthenticationService : IAuthenticationService
             user.PasswordResetToken = null;
             user.PasswordResetExpires = null;
             return new SetPasswordByTokenResponse { Success = true };
-        }
-    }
-
-    private static StoredUser FindUser(string logonName)
-    {
-        var store = DataStore.Instance;
-        lock (store.SyncRoot)
-        {
-            return store.Users.FirstOrDefault(u => !u.IsPublicUser && string.Equals(u.LogonName, logonName, StringComparison.OrdinalIgnoreCase));
         }
     }
 

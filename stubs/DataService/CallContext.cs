@@ -12,7 +12,9 @@ namespace Jalbeno.DataService;
 public static class CallContext
 {
     private static readonly TimeSpan s_tokenLifetime = TimeSpan.FromHours(4);
-    private static readonly string[] s_permissionRoles = ["WritePersonalPersonStatus"];
+    internal const string WritePersonalPersonStatusRole = "WritePersonalPersonStatus";
+
+    private static readonly string[] s_permissionRoles = [WritePersonalPersonStatusRole];
 
     private static readonly TokenValidationParameters s_validation = new()
     {
@@ -41,11 +43,7 @@ public static class CallContext
             {
                 return null;
             }
-            var logonName = principal.FindFirst(JalbenoClaimTypes.LogonName)?.Value;
-            lock (DataStore.Instance.SyncRoot)
-            {
-                return DataStore.Instance.Users.FirstOrDefault(u => string.Equals(u.LogonName, logonName, StringComparison.OrdinalIgnoreCase));
-            }
+            return DataStore.Instance.FindUser(principal.FindFirst(JalbenoClaimTypes.LogonName)?.Value);
         }
     }
 

@@ -37,19 +37,28 @@ public class ContactService : IContactService
     private static PersonSearchResult ToResult(DataStore store, PersonSearchResult person, SearchContactsRequest request)
     {
         var result = SeedLoader.Clone(person);
-        result.ContactCategories ??= [];
         result.Contracts = !request.IncludeContractData
             ? []
             : result.Contracts.Where(c => !request.ApplyContractFilterToData || MatchesContract(c, request)).ToArray();
+        // The names of owner groups, departments and contact categories come from the lookups.
+        result.OwnerName = OwnerGroupName(store, person.OwnerId);
+        result.ContactCategories = SeedLoader.Clone(store.Lookups.ContactCategories.Where(c => person.ContactCategories.Any(p => p.ContactCategoryId == c.ContactCategoryId)).ToArray());
+        foreach (var contract in result.Contracts)
+        {
+            contract.DepartmentName = store.DepartmentName(contract.DepartmentId);
+            contract.OwnerGroupName = OwnerGroupName(store, contract.OwnerGroupId);
+        }
         result.Traits = !request.IncludeTraitData
             ? []
             : result.Traits.Where(t => !request.ApplyTraitFilterToData || (request.TraitFilter ?? []).Any(f => MatchesTrait(t, f))).ToArray();
         var picture = request.IncludeProfilePictureData ? PersonAttachmentService.ProfilePicture(store, person.PersonId) : null;
         result.ProfilePictureId = picture?.Attachment.PersonAttachmentId;
         result.ProfilePictureExtension = picture == null ? null : Path.GetExtension(picture.Attachment.OriginalFileName);
-        result.ProfilePictureSize = picture == null ? 0 : SeedLoader.ReadFile(picture.File).LongLength;
+        result.ProfilePictureSize = picture == null ? 0 : SeedLoader.FileSize(picture.File);
         return result;
     }
+
+    private static string OwnerGroupName(DataStore store, int ownerGroupId) => store.Lookups.OwnerGroups.FirstOrDefault(o => o.Id == ownerGroupId)?.Name;
 
     private static bool HasContractFilter(SearchContactsRequest request)
     {
@@ -61,8 +70,7 @@ public class ContactService : IContactService
     {
         return (request.DepartmentId == null || contract.DepartmentId == request.DepartmentId)
             && (request.ContractOwnerId == null || contract.OwnerGroupId == request.ContractOwnerId)
-            && (request.ContractEnd == null || contract.Start == null || contract.Start <= request.ContractEnd)
-            && (request.ContractStart == null || contract.End == null || contract.End >= request.ContractStart);
+            && DataStore.Covers(contract, request.ContractStart ?? DateTime.MinValue, request.ContractEnd ?? DateTime.MaxValue);
     }
 
     // Numbers compare as numbers, other values as text ignoring case.

@@ -30,13 +30,16 @@ public partial class DataStore
     }
 
     public IEnumerable<(PersonSearchResult Person, PersonContractSearchResult Contract)> Contracts() =>
-        Persons.SelectMany(p => (p.Contracts ?? []).Select(c => (p, c)));
+        Persons.SelectMany(p => p.Contracts.Select(c => (p, c)));
 
     public (PersonSearchResult Person, PersonContractSearchResult Contract) FindContract(int contractId) =>
         Contracts().FirstOrDefault(c => c.Contract.ContractId == contractId);
 
-    public static bool Covers(PersonContractSearchResult contract, DateTime from, DateTime to) =>
-        (contract.Start == null || contract.Start.Value.Date <= to.Date) && (contract.End == null || contract.End.Value.Date >= from.Date);
+    public static bool Covers(PersonContractSearchResult contract, DateTime from, DateTime to) => Covers(contract.Start, contract.End, from, to);
+
+    // Whether the days from start to end (a null bound is open) overlap the days from "from" to "to".
+    public static bool Covers(DateTime? start, DateTime? end, DateTime from, DateTime to) =>
+        (start == null || start.Value.Date <= to.Date) && (end == null || end.Value.Date >= from.Date);
 
     public string DepartmentName(int departmentId) => Lookups.Departments.FirstOrDefault(d => d.DepartmentId == departmentId)?.Name;
 
@@ -54,18 +57,21 @@ public partial class DataStore
         return Planning.WorkAreas.FirstOrDefault(w => w.WorkAreaId == workAreaId);
     }
 
+    public ScheduleDepartment ScheduleDepartmentOf(int departmentId) =>
+        Planning.ScheduleDepartments.FirstOrDefault(d => d.DepartmentId == departmentId);
+
     public DutyRosterDepartment DutyRosterDepartmentOf(int departmentId) =>
         Planning.DutyRosterDepartments.FirstOrDefault(d => d.DepartmentId == departmentId);
 
     // The person's approved absence that overlaps the time, if any.
     public StoredPersonStatus AbsenceAt(int personId, DateTime from, DateTime to) =>
-        Planning.PersonStatuses.FirstOrDefault(s => s.PersonId == personId && s.StatusStatus == PersonStatusStatus.Approved && s.From < to && s.To > from);
+        Planning.PersonStatuses.FirstOrDefault(s => s.PersonId == personId && s.StatusStatus == PersonStatusStatus.Approved && s.Overlaps(from, to));
 
     // The casts of the contract at activities that start within the days.
     public IEnumerable<(PlannedCast Cast, PlannedActivity Activity)> CastsOf(int contractId, DateTime from, DateTime to) =>
         Planning.Casts.Where(c => c.ContractId == contractId)
             .Select(c => (c, FindActivity(c.ActivityId)))
-            .Where(c => c.Item2 != null && c.Item2.Start.Date >= from.Date && c.Item2.Start.Date <= to.Date)
+            .Where(c => c.Item2 != null && c.Item2.StartsWithin(from, to))
             .OrderBy(c => c.Item2.Start);
 
     // Appointments of the person within the days: duty roster shifts, casts and absences, as asked.
@@ -75,7 +81,7 @@ public partial class DataStore
         var contractIds = Contracts().Where(c => c.Person.PersonId == personId).Select(c => c.Contract.ContractId).ToList();
         if (dutyRoster)
         {
-            foreach (var entry in Planning.DutyRosterEntries.Where(e => contractIds.Contains(e.ContractId) && e.Date.Date >= from.Date && e.Date.Date <= to.Date))
+            foreach (var entry in Planning.DutyRosterEntries.Where(e => contractIds.Contains(e.ContractId) && Covers(e.Date, e.Date, from, to)))
             {
                 result.AddRange(entry.Shifts.Select((s, i) => new Appointment(
                     $"shift-{entry.DutyRosterEntryId}-{i}", s.Start, s.End,
@@ -91,7 +97,7 @@ public partial class DataStore
         if (absences)
         {
             result.AddRange(Planning.PersonStatuses
-                .Where(s => s.PersonId == personId && s.StatusStatus != PersonStatusStatus.Rejected && s.From <= to.Date.AddDays(1) && s.To > from.Date)
+                .Where(s => s.PersonId == personId && s.StatusStatus != PersonStatusStatus.Rejected && s.Overlaps(from.Date, to.Date.AddDays(1)))
                 .Select(s => new Appointment($"absence-{s.PersonStatusId}", s.From, s.To,
                     FindShiftType(s.ShiftTypeId)?.ShiftType.Name ?? "Abwesenheit", PersonStatusName(s.StatusStatus).Add(s.Note, ": "), s.StartTime == null && s.EndTime == null)));
         }
@@ -174,6 +180,8 @@ public class PlannedActivity
     public string Name { get; set; }
     public DateTime Start { get; set; }
     public DateTime? End { get; set; }
+
+    public bool StartsWithin(DateTime from, DateTime to) => Start.Date >= from.Date && Start.Date <= to.Date;
 }
 
 public class PlannedCast
@@ -246,6 +254,8 @@ public class StoredPersonStatus
     public DateTime From => StartDate.Date + (StartTime ?? TimeSpan.Zero);
 
     public DateTime To => EndDate.Date + (EndTime ?? TimeSpan.FromDays(1));
+
+    public bool Overlaps(DateTime from, DateTime to) => From < to && To > from;
 }
 
 // A web calendar: personal when it has an owner (its appointments are the owner's person's), else

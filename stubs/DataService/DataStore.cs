@@ -16,19 +16,7 @@ public partial class DataStore
 
     private DataStore()
     {
-        var core = SeedLoader.LoadSeed<CoreSeed>("Core.json");
-        ServiceTag = core.ServiceTag;
-        DatabaseIdentifier = core.DatabaseIdentifier;
-        PublicUserEnabled = core.PublicUserEnabled;
-        Users = core.Users;
-        Persons = core.Persons;
-        BodyMeasurements = core.BodyMeasurements;
-        PersonAttachments = core.PersonAttachments;
-        Productions = core.Productions;
-        Roles = core.Roles;
-        RoleJobSteps = core.RoleJobSteps;
-        ProductionAttachments = core.ProductionAttachments;
-        RoleJobStepAttachments = core.RoleJobStepAttachments;
+        Core = SeedLoader.LoadSeed<CoreSeed>("Core.json");
         ReloadLookups();
         LoadParts();
     }
@@ -37,19 +25,21 @@ public partial class DataStore
 
     public object SyncRoot { get; } = new();
 
-    public string ServiceTag { get; }
-    public string DatabaseIdentifier { get; }
-    public bool PublicUserEnabled { get; }
+    private CoreSeed Core { get; }
 
-    public List<StoredUser> Users { get; }
-    public List<PersonSearchResult> Persons { get; }
-    public List<BodyMeasurement> BodyMeasurements { get; }
-    public List<StoredPersonAttachment> PersonAttachments { get; }
-    public List<StoredProduction> Productions { get; }
-    public List<Role> Roles { get; }
-    public List<RoleJobStep> RoleJobSteps { get; }
-    public List<StoredFile> ProductionAttachments { get; }
-    public List<StoredFile> RoleJobStepAttachments { get; }
+    public string ServiceTag => Core.ServiceTag;
+    public string DatabaseIdentifier => Core.DatabaseIdentifier;
+    public bool PublicUserEnabled => Core.PublicUserEnabled;
+
+    public List<StoredUser> Users => Core.Users;
+    public List<PersonSearchResult> Persons => Core.Persons;
+    public List<BodyMeasurement> BodyMeasurements => Core.BodyMeasurements;
+    public List<StoredPersonAttachment> PersonAttachments => Core.PersonAttachments;
+    public List<StoredProduction> Productions => Core.Productions;
+    public List<Role> Roles => Core.Roles;
+    public List<RoleJobStep> RoleJobSteps => Core.RoleJobSteps;
+    public List<StoredFile> ProductionAttachments => Core.ProductionAttachments;
+    public List<StoredFile> RoleJobStepAttachments => Core.RoleJobStepAttachments;
 
     // Lookups (read-only reference lists) are the stand-in's cache: ClearCache reads them anew.
     public Lookups Lookups { get; private set; }
@@ -60,6 +50,15 @@ public partial class DataStore
         lock (SyncRoot)
         {
             Lookups = lookups;
+        }
+    }
+
+    // The user with the logon name (any case), or null.
+    public StoredUser FindUser(string logonName)
+    {
+        lock (SyncRoot)
+        {
+            return Users.FirstOrDefault(u => string.Equals(u.LogonName, logonName, StringComparison.OrdinalIgnoreCase));
         }
     }
 
@@ -87,15 +86,10 @@ public class Lookups
     public Department[] Departments { get; set; } = [];
     public OwnerGroup[] OwnerGroups { get; set; } = [];
     public ContactCategory[] ContactCategories { get; set; } = [];
-    public PersonTraitType[] PersonTraitTypes { get; set; } = [];
-    public CommunicationType[] CommunicationTypes { get; set; } = [];
-    public ProductionFieldType[] ProductionFieldTypes { get; set; } = [];
     public StoredShiftType[] ShiftTypes { get; set; } = [];
-    public BodyMeasureCategory[] BodyMeasureCategories { get; set; } = [];
     public BodyMeasure[] BodyMeasures { get; set; } = [];
     public StoredSeason[] Seasons { get; set; } = [];
     public RoleJobStepCategory[] RoleJobStepCategories { get; set; } = [];
-    public PersonAttachmentCategory[] PersonAttachmentCategories { get; set; } = [];
 }
 
 // A user of the data service. ProductRoles (licences) are empty in the seed: only TestAccess adds them.
@@ -114,13 +108,12 @@ public class StoredUser
     public DateTime? PasswordResetExpires { get; set; }
 }
 
-// A shift type with the persons it is valid for (empty: everybody), its validity period (null: open),
-// whether it is an absence or account type and whether persons may enter it themselves.
+// A shift type with the persons it is valid for (empty: everybody), its validity period (null: open)
+// and whether it is an absence or account type.
 public class StoredShiftType
 {
     public ShiftType ShiftType { get; set; }
     public bool IsAbsentOrAccount { get; set; }
-    public bool IsWritablePersonal { get; set; }
     public int[] PersonIds { get; set; } = [];
     public DateTime? ValidFrom { get; set; }
     public DateTime? ValidTo { get; set; }

@@ -1,4 +1,5 @@
 // Stand-in for the product's WCF data service: in memory, loaded from SeedData.
+using Jalbeno.Framework.Tools;
 using Jalbeno.WCF.Common.Contracts.DataContracts;
 using Jalbeno.WCF.Common.Contracts.MessageContracts;
 using Jalbeno.WCF.DepartmentScheduleService.Contracts.DataContracts;
@@ -20,7 +21,7 @@ public class DepartmentScheduleService : IDepartmentScheduleService
         lock (Store.SyncRoot)
         {
             return Store.Lookups.Departments
-                .Where(d => Store.Planning.ScheduleDepartments.Any(s => s.DepartmentId == d.DepartmentId && s.CanRead(user)))
+                .Where(d => Store.ScheduleDepartmentOf(d.DepartmentId)?.CanRead(user) == true)
                 .Select(d => new Department { DepartmentId = d.DepartmentId, Name = d.Name, ShortName = d.ShortName })
                 .ToArray();
         }
@@ -203,7 +204,7 @@ public class DepartmentScheduleService : IDepartmentScheduleService
             ReadableDepartment(user, parameter.DepartmentId);
             var departmentName = Store.DepartmentName(parameter.DepartmentId);
             var rows = Store.Planning.Activities
-                .Where(a => a.DepartmentId == parameter.DepartmentId && a.Start.Date >= parameter.Start.Date && a.Start.Date <= parameter.End.Date)
+                .Where(a => a.DepartmentId == parameter.DepartmentId && a.StartsWithin(parameter.Start, parameter.End))
                 .OrderBy(a => a.Start)
                 .SelectMany(a => Store.Planning.Casts.Where(c => c.ActivityId == a.ActivityId)
                     .Select(c => (Cast: c, Contract: Store.FindContract(c.ContractId)))
@@ -225,7 +226,7 @@ public class DepartmentScheduleService : IDepartmentScheduleService
 
     private static ScheduleDepartment ReadableDepartment(StoredUser user, int departmentId)
     {
-        var department = Store.Planning.ScheduleDepartments.FirstOrDefault(d => d.DepartmentId == departmentId);
+        var department = Store.ScheduleDepartmentOf(departmentId);
         if (department == null || !department.CanRead(user))
         {
             throw Faults.Create($"Die Abteilung {departmentId} existiert nicht oder Sie dürfen ihren Plan nicht lesen.");
@@ -256,7 +257,7 @@ public class DepartmentScheduleService : IDepartmentScheduleService
 
     private static DepartmentScheduleData CreateData(StoredUser user, int departmentId, Period period, IEnumerable<int> contractIds)
     {
-        var canWrite = Store.Planning.ScheduleDepartments.First(d => d.DepartmentId == departmentId).CanWrite(user);
+        var canWrite = Store.ScheduleDepartmentOf(departmentId).CanWrite(user);
         var contracts = contractIds.Select(id => (Contract: Store.FindContract(id), WorkArea: Store.WorkAreaOf(id)))
             .OrderBy(c => Store.Planning.WorkAreas.IndexOf(c.WorkArea))
             .ThenBy(c => c.Contract.Person.SearchName)
@@ -268,7 +269,7 @@ public class DepartmentScheduleService : IDepartmentScheduleService
             })
             .ToList();
         var activities = Store.Planning.Activities
-            .Where(a => a.DepartmentId == departmentId && a.Start.Date >= period.Start.Date && a.Start.Date <= period.End.Date)
+            .Where(a => a.DepartmentId == departmentId && a.StartsWithin(period.Start, period.End))
             .OrderBy(a => a.Start)
             .ToList();
         var formulas = Store.Planning.Formulas.Where(f => f.DepartmentId == departmentId).ToList();
@@ -282,7 +283,7 @@ public class DepartmentScheduleService : IDepartmentScheduleService
             WorkAreaNeeds = new Dictionary<Tuple<int, int>, int>()
         };
         // A day without activities has one period column.
-        for (var day = period.Start.Date; day <= period.End.Date; day = day.AddDays(1))
+        foreach (var day in new Zeitraum(period.Start, period.End).Days)
         {
             var columns = activities.Where(a => a.Start.Date == day)
                 .Select(a => new ActivityOrPeriodColumn
@@ -328,10 +329,10 @@ public class DepartmentScheduleService : IDepartmentScheduleService
         {
             return $"Der Termin {activityId} existiert nicht.";
         }
-        var department = Store.Planning.ScheduleDepartments.FirstOrDefault(d => d.DepartmentId == activity.DepartmentId);
-        if (department == null || !department.CanWrite(user))
+        var refusal = ChangeRefusal(user, activity);
+        if (refusal != null)
         {
-            return $"Sie dürfen die Besetzungen von {Store.DepartmentName(activity.DepartmentId)} nicht ändern.";
+            return refusal;
         }
         var (person, contract) = Store.FindContract(contractId);
         if (contract == null || contract.DepartmentId != activity.DepartmentId)
@@ -341,10 +342,6 @@ public class DepartmentScheduleService : IDepartmentScheduleService
         if (!DataStore.Covers(contract, activity.Start, activity.Start))
         {
             return $"Der Vertrag von {person.SearchName} gilt am {activity.Start:d} nicht.";
-        }
-        if (activity.Start.Date < DateTime.Today)
-        {
-            return $"Der Termin {activity.Name} am {activity.Start:d} ist vorbei; seine Besetzung lässt sich nicht mehr ändern.";
         }
         var role = Store.FindRole(roleId);
         if (role == null || !RolesOf(activity).Contains(role))
@@ -380,9 +377,13 @@ public class DepartmentScheduleService : IDepartmentScheduleService
         {
             return $"Die Besetzung {castId} des Vertrags {contractId} existiert nicht.";
         }
-        var activity = Store.FindActivity(cast.ActivityId);
-        var department = Store.Planning.ScheduleDepartments.FirstOrDefault(d => d.DepartmentId == activity.DepartmentId);
-        if (department == null || !department.CanWrite(user))
+        return ChangeRefusal(user, Store.FindActivity(cast.ActivityId));
+    }
+
+    // Why the user may not change the casts of the activity (department not writable, activity past), or null.
+    private static string ChangeRefusal(StoredUser user, PlannedActivity activity)
+    {
+        if (Store.ScheduleDepartmentOf(activity.DepartmentId)?.CanWrite(user) != true)
         {
             return $"Sie dürfen die Besetzungen von {Store.DepartmentName(activity.DepartmentId)} nicht ändern.";
         }

@@ -1,6 +1,7 @@
 // Stand-in for the product's WCF data service: in memory, loaded from SeedData.
 using System.Drawing;
 using Jalbeno.Framework.Extensions;
+using Jalbeno.Framework.Tools;
 using Jalbeno.WCF.Common.Contracts.DataContracts;
 using Jalbeno.WCF.Common.Contracts.MessageContracts;
 using Jalbeno.WCF.ContactService.Contracts.DataContracts;
@@ -50,7 +51,7 @@ public class DutyRosterService : IDutyRosterService
             var rows = Store.Contracts()
                 .Where(c => c.Contract.DepartmentId == department.DepartmentId)
                 .OrderBy(c => c.Person.SearchName)
-                .SelectMany(c => Days(start, end).Where(day => DataStore.Covers(c.Contract, day, day))
+                .SelectMany(c => new Zeitraum(start, end).Days.Where(day => DataStore.Covers(c.Contract, day, day))
                     .Select(day => Entry(c.Contract.ContractId, day, true))
                     .Where(e => e.ShiftEntries.Length > 0)
                     .Select(e => new[] { PrintFile.Date(e.Date), c.Person.SearchName, e.ShiftEntries.JoinToString(", ", ShiftText), e.Note }))
@@ -82,7 +83,7 @@ public class DutyRosterService : IDutyRosterService
         {
             return Store.Contracts()
                 .Where(c => c.Person.PersonId == personId && Store.DutyRosterDepartmentOf(c.Contract.DepartmentId) != null)
-                .SelectMany(c => Days(period.Start, period.End).Where(day => DataStore.Covers(c.Contract, day, day))
+                .SelectMany(c => new Zeitraum(period.Start, period.End).Days.Where(day => DataStore.Covers(c.Contract, day, day))
                     .Select(day => Entry(c.Contract.ContractId, day, includeCastShifts)))
                 .ToArray();
         }
@@ -171,14 +172,6 @@ public class DutyRosterService : IDutyRosterService
         }
     }
 
-    private static IEnumerable<DateTime> Days(DateTime start, DateTime end)
-    {
-        for (var day = start.Date; day <= end.Date; day = day.AddDays(1))
-        {
-            yield return day;
-        }
-    }
-
     // The stored entry with the id, else the one of the contract (the person's own on the day when none
     // is given) and day, new when there is none.
     private static StoredDutyRosterEntry Target(int personId, int? entryId, int? contractId, DateTime date)
@@ -233,7 +226,7 @@ public class DutyRosterService : IDutyRosterService
         {
             infos.Add($"Die Dienstart {shift.ShiftTypeId} gibt es nicht.");
         }
-        else if (type != null && ((type.PersonIds.Length > 0 && !type.PersonIds.Contains(personId)) || type.ValidFrom > date || type.ValidTo < date))
+        else if (type != null && ((type.PersonIds.Length > 0 && !type.PersonIds.Contains(personId)) || !DataStore.Covers(type.ValidFrom, type.ValidTo, date, date)))
         {
             infos.Add($"Die Dienstart {type.ShiftType.Name} gilt am {date:d} nicht für Sie.");
         }

@@ -5,7 +5,7 @@ using Jalbeno.WCF.MasterDataService.Contracts.ServiceContracts;
 
 namespace Jalbeno.DataService;
 
-// Reference lists for signed-in users; each call returns copies.
+// Reference lists for signed-in users; each call returns copies. Operations that the web app does not call are not supported.
 public class MasterDataService : IMasterDataService
 {
     public Department[] GetDepartments() => Read(l => l.Departments.OrderBy(d => d.Name));
@@ -14,21 +14,21 @@ public class MasterDataService : IMasterDataService
 
     public ContactCategory[] GetContactCategories() => Read(l => l.ContactCategories.OrderBy(c => c.Name));
 
-    public PersonTraitType[] GetPersonTraitTypes() => Read(l => l.PersonTraitTypes.OrderBy(t => t.Name));
+    public PersonTraitType[] GetPersonTraitTypes() => throw new NotSupportedException();
 
-    public CommunicationType[] GetCommunicationTypes() => Read(l => l.CommunicationTypes.OrderBy(c => c.Name));
+    public CommunicationType[] GetCommunicationTypes() => throw new NotSupportedException();
 
-    public ProductionFieldType[] GetProductionFieldTypes() => Read(l => l.ProductionFieldTypes.OrderBy(f => f.Name));
+    public ProductionFieldType[] GetProductionFieldTypes() => throw new NotSupportedException();
 
-    public ShiftType[] GetShiftTypes() => Read(l => l.ShiftTypes.Select(s => s.ShiftType).OrderBy(s => s.Name));
+    public ShiftType[] GetShiftTypes() => throw new NotSupportedException();
 
-    public BodyMeasureCategory[] GetBodyMeasureCategories() => Read(l => l.BodyMeasureCategories.OrderBy(c => c.Name));
+    public BodyMeasureCategory[] GetBodyMeasureCategories() => throw new NotSupportedException();
 
-    public BodyMeasure[] GetBodyMeasures() => Read(l => l.BodyMeasures.OrderBy(m => m.SortFemale));
+    public BodyMeasure[] GetBodyMeasures() => throw new NotSupportedException();
 
-    public ShiftType[] GetShiftTypesByPerson(Period period, int personId) => Read(l => ShiftTypesOf(l, period, personId, false));
+    public ShiftType[] GetShiftTypesByPerson(Period period, int personId) => throw new NotSupportedException();
 
-    public ShiftType[] GetAbsentAndAccountShiftTypesByPerson(Period period, int personId) => Read(l => ShiftTypesOf(l, period, personId, true));
+    public ShiftType[] GetAbsentAndAccountShiftTypesByPerson(Period period, int personId) => Read(l => AbsentAndAccountShiftTypes(l, period, personId));
 
     public Season[] GetSeasons() => Read(l => l.Seasons.Where(s => s.Current).Select(s => s.Season).OrderBy(s => s.Period.Start));
 
@@ -36,15 +36,14 @@ public class MasterDataService : IMasterDataService
 
     public RoleJobStepCategory[] GetRoleJobStepCategories() => Read(l => l.RoleJobStepCategories.OrderBy(c => c.Name));
 
-    public PersonAttachmentCategory[] GetPersonAttachmentCategories() => Read(l => l.PersonAttachmentCategories.OrderBy(c => c.Name));
+    public PersonAttachmentCategory[] GetPersonAttachmentCategories() => throw new NotSupportedException();
 
-    // Shift types open to the person (no person list, or the person in it) and valid within the period.
-    private static IEnumerable<ShiftType> ShiftTypesOf(Lookups lookups, Period period, int personId, bool absentAndAccountOnly)
+    // Absence and account shift types open to the person (no person list, or the person in it) and valid within the period.
+    private static IEnumerable<ShiftType> AbsentAndAccountShiftTypes(Lookups lookups, Period period, int personId)
     {
         return lookups.ShiftTypes
-            .Where(s => s.PersonIds.Length == 0 || s.PersonIds.Contains(personId))
-            .Where(s => (s.ValidFrom == null || s.ValidFrom <= period.End) && (s.ValidTo == null || s.ValidTo >= period.Start))
-            .Where(s => !absentAndAccountOnly || s.IsAbsentOrAccount)
+            .Where(s => s.IsAbsentOrAccount && (s.PersonIds.Length == 0 || s.PersonIds.Contains(personId)))
+            .Where(s => DataStore.Covers(s.ValidFrom, s.ValidTo, period.Start, period.End))
             .Select(s => s.ShiftType)
             .OrderBy(s => s.ShiftTypeId);
     }

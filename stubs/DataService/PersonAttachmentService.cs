@@ -74,7 +74,7 @@ public class PersonAttachmentService : IPersonAttachmentService
     private static PersonAttachment ToContract(StoredPersonAttachment stored)
     {
         var attachment = SeedLoader.Clone(stored.Attachment);
-        attachment.FileSize = SeedLoader.ReadFile(stored.File).LongLength;
+        attachment.FileSize = SeedLoader.FileSize(stored.File);
         return attachment;
     }
 

@@ -11,8 +11,6 @@ namespace Jalbeno.DataService;
 // writable shift types and change or delete them while they are still requested.
 public class PersonStatusService : IPersonStatusService
 {
-    private const string c_writeRole = "WritePersonalPersonStatus";
-
     private static DataStore Store => DataStore.Instance;
 
     public ShiftTypeDTO[] GetWritableShiftTypes(int personId)
@@ -32,7 +30,7 @@ public class PersonStatusService : IPersonStatusService
         lock (Store.SyncRoot)
         {
             return Store.Planning.PersonStatuses
-                .Where(s => s.PersonId == personId && s.StartDate.Date <= period.End.Date && s.EndDate.Date >= period.Start.Date)
+                .Where(s => s.PersonId == personId && DataStore.Covers(s.StartDate, s.EndDate, period.Start, period.End))
                 .OrderBy(s => s.From)
                 .Select(s => ToDto(user, s))
                 .ToArray();
@@ -136,7 +134,7 @@ public class PersonStatusService : IPersonStatusService
             Note = status.Note,
             StatusStatus = status.StatusStatus,
             StatusName = DataStore.PersonStatusName(status.StatusStatus),
-            IsEditable = status.StatusStatus == PersonStatusStatus.Requested && user.PermissionRoles.Contains(c_writeRole)
+            IsEditable = status.StatusStatus == PersonStatusStatus.Requested && user.PermissionRoles.Contains(CallContext.WritePersonalPersonStatusRole)
                 && shiftType != null && IsWritable(shiftType, status.PersonId),
             ValidationInfos = []
         };
@@ -151,7 +149,7 @@ public class PersonStatusService : IPersonStatusService
         {
             infos.Add("Sie dürfen nur Ihre eigenen Abwesenheiten eintragen.");
         }
-        else if (!user.PermissionRoles.Contains(c_writeRole))
+        else if (!user.PermissionRoles.Contains(CallContext.WritePersonalPersonStatusRole))
         {
             infos.Add("Sie dürfen keine Abwesenheiten eintragen.");
         }
@@ -179,7 +177,7 @@ public class PersonStatusService : IPersonStatusService
             infos.Add("Die Abwesenheit endet vor ihrem Beginn.");
         }
         var overlap = Store.Planning.PersonStatuses.FirstOrDefault(s => s.PersonId == personStatus.PersonId && s.PersonStatusId != personStatus.PersonStatusId
-            && s.StatusStatus != PersonStatusStatus.Rejected && s.From < candidate.To && s.To > candidate.From);
+            && s.StatusStatus != PersonStatusStatus.Rejected && s.Overlaps(candidate.From, candidate.To));
         if (overlap != null)
         {
             infos.Add($"Die Abwesenheit überschneidet sich mit {Store.FindShiftType(overlap.ShiftTypeId)?.ShiftType.Name} vom {overlap.StartDate:d} bis {overlap.EndDate:d}.");

@@ -9,34 +9,16 @@ public class ProductionAttachmentService : IProductionAttachmentService
 {
     public GetProductionAttachmentsResponse GetProductionAttachments(GetProductionAttachmentsRequest request)
     {
-        _ = CallContext.CurrentUser;
-        var store = DataStore.Instance;
-        lock (store.SyncRoot)
-        {
-            if (store.Productions.All(p => p.Production.ProductionId != request.ProductionId))
-            {
-                return new GetProductionAttachmentsResponse { Success = false, Message = $"Die Produktion {request.ProductionId} wurde nicht gefunden.", ProductionAttachments = [] };
-            }
-            var attachments = store.ProductionAttachments
-                .Where(a => a.OwnerId == request.ProductionId)
-                .OrderBy(a => a.Id)
-                .Select(a => new ProductionAttachment { ProductionAttachmentId = a.Id, OriginalFileName = a.OriginalFileName })
-                .ToArray();
-            return new GetProductionAttachmentsResponse { Success = true, ProductionAttachments = attachments };
-        }
+        var attachments = AttachedFiles.List(s => s.Productions.Any(p => p.Production.ProductionId == request.ProductionId), s => s.ProductionAttachments, request.ProductionId,
+            a => new ProductionAttachment { ProductionAttachmentId = a.Id, OriginalFileName = a.OriginalFileName });
+        return attachments == null
+            ? new GetProductionAttachmentsResponse { Success = false, Message = $"Die Produktion {request.ProductionId} wurde nicht gefunden.", ProductionAttachments = [] }
+            : new GetProductionAttachmentsResponse { Success = true, ProductionAttachments = attachments };
     }
 
     public GetProductionAttachmentDataResponse GetProductionAttachmentData(GetProductionAttachmentDataRequest request)
     {
-        _ = CallContext.CurrentUser;
-        var store = DataStore.Instance;
-        StoredFile attachment;
-        lock (store.SyncRoot)
-        {
-            attachment = store.ProductionAttachments.FirstOrDefault(a => a.Id == request.ProductionAttachmentId);
-        }
-        return attachment == null
-            ? new GetProductionAttachmentDataResponse { Success = false, Stream = new MemoryStream() }
-            : new GetProductionAttachmentDataResponse { Success = true, Stream = new MemoryStream(SeedLoader.ReadFile(attachment.File), false) };
+        var stream = AttachedFiles.Data(s => s.ProductionAttachments, request.ProductionAttachmentId);
+        return new GetProductionAttachmentDataResponse { Success = stream != null, Stream = stream ?? new MemoryStream() };
     }
 }

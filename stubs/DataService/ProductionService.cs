@@ -32,7 +32,7 @@ public class ProductionService : IProductionService
             ? []
             : store.Roles.Where(r => r.ProductionId == stored.ProductionId).OrderBy(r => r.Pos)
                 .Select(r => RoleService.ToContract(store, r, new GetRolesRequest())).ToArray();
-        production.ProductionTimeFlow = request.IncludeTimeFlow ? production.ProductionTimeFlow ?? [] : [];
+        production.ProductionTimeFlow = request.IncludeTimeFlow ? production.ProductionTimeFlow : [];
         return production;
     }
 

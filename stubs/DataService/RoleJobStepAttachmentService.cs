@@ -9,34 +9,16 @@ public class RoleJobStepAttachmentService : IRoleJobStepAttachmentService
 {
     public GetRoleJobStepAttachmentsResponse GetRoleJobStepAttachments(GetRoleJobStepAttachmentsRequest request)
     {
-        _ = CallContext.CurrentUser;
-        var store = DataStore.Instance;
-        lock (store.SyncRoot)
-        {
-            if (store.RoleJobSteps.All(s => s.RoleJobStepId != request.RoleJobStepId))
-            {
-                return new GetRoleJobStepAttachmentsResponse { Success = false, Message = $"Der Arbeitsschritt {request.RoleJobStepId} wurde nicht gefunden.", RoleJobStepAttachments = [] };
-            }
-            var attachments = store.RoleJobStepAttachments
-                .Where(a => a.OwnerId == request.RoleJobStepId)
-                .OrderBy(a => a.Id)
-                .Select(a => new RoleJobStepAttachment { RoleJobStepAttachmentId = a.Id, OriginalFileName = a.OriginalFileName })
-                .ToArray();
-            return new GetRoleJobStepAttachmentsResponse { Success = true, RoleJobStepAttachments = attachments };
-        }
+        var attachments = AttachedFiles.List(s => s.RoleJobSteps.Any(r => r.RoleJobStepId == request.RoleJobStepId), s => s.RoleJobStepAttachments, request.RoleJobStepId,
+            a => new RoleJobStepAttachment { RoleJobStepAttachmentId = a.Id, OriginalFileName = a.OriginalFileName });
+        return attachments == null
+            ? new GetRoleJobStepAttachmentsResponse { Success = false, Message = $"Der Arbeitsschritt {request.RoleJobStepId} wurde nicht gefunden.", RoleJobStepAttachments = [] }
+            : new GetRoleJobStepAttachmentsResponse { Success = true, RoleJobStepAttachments = attachments };
     }
 
     public GetRoleJobStepAttachmentDataResponse GetRoleJobStepAttachmentData(GetRoleJobStepAttachmentDataRequest request)
     {
-        _ = CallContext.CurrentUser;
-        var store = DataStore.Instance;
-        StoredFile attachment;
-        lock (store.SyncRoot)
-        {
-            attachment = store.RoleJobStepAttachments.FirstOrDefault(a => a.Id == request.RoleJobStepAttachmentId);
-        }
-        return attachment == null
-            ? new GetRoleJobStepAttachmentDataResponse { Success = false, Stream = new MemoryStream() }
-            : new GetRoleJobStepAttachmentDataResponse { Success = true, Stream = new MemoryStream(SeedLoader.ReadFile(attachment.File), false) };
+        var stream = AttachedFiles.Data(s => s.RoleJobStepAttachments, request.RoleJobStepAttachmentId);
+        return new GetRoleJobStepAttachmentDataResponse { Success = stream != null, Stream = stream ?? new MemoryStream() };
     }
 }

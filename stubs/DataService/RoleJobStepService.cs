@@ -1,5 +1,4 @@
 // Stand-in for the product's WCF data service: in memory, loaded from SeedData.
-using Jalbeno.WCF.MasterDataService.Contracts.DataContracts;
 using Jalbeno.WCF.ProductionService.Contracts.DataContracts;
 using Jalbeno.WCF.ProductionService.Contracts.ServiceContracts;
 
@@ -120,8 +119,7 @@ public class RoleJobStepService : IRoleJobStepService
         {
             return $"Die Rolle {roleId} wurde nicht gefunden.";
         }
-        var category = store.Lookups.RoleJobStepCategories.FirstOrDefault(c => c.RoleJobStepCategoryId == step.RoleJobStepCategoryId);
-        if (category == null)
+        if (store.Lookups.RoleJobStepCategories.All(c => c.RoleJobStepCategoryId != step.RoleJobStepCategoryId))
         {
             return "Bitte wählen Sie eine gültige Aufgabe.";
         }
@@ -129,14 +127,7 @@ public class RoleJobStepService : IRoleJobStepService
         {
             return $"Die Szene {step.SceneId} gehört nicht zur Produktion der Rolle {role.Name}.";
         }
-        var kind = step.SceneId == null ? PreparationOrSceneStep.PreparationStep : PreparationOrSceneStep.SceneStep;
-        if (!category.PreparationOrSceneStep.HasFlag(kind))
-        {
-            return step.SceneId == null
-                ? $"Die Aufgabe {category.Name} ist kein Vorbereitungsschritt."
-                : $"Die Aufgabe {category.Name} ist kein Szenenschritt.";
-        }
-        if (step.OnlyPersonId != null && (role.BasicCasts ?? []).All(c => c.PersonId != step.OnlyPersonId))
+        if (step.OnlyPersonId != null && role.BasicCasts.All(c => c.PersonId != step.OnlyPersonId))
         {
             return $"Die Person {step.OnlyPersonId} gehört nicht zur Besetzung der Rolle {role.Name}.";
         }
@@ -146,6 +137,6 @@ public class RoleJobStepService : IRoleJobStepService
     private static IEnumerable<Scene> ScenesOf(DataStore store, Role role)
     {
         var production = store.Productions.FirstOrDefault(p => p.Production.ProductionId == role?.ProductionId)?.Production;
-        return (production?.ProductionTimeFlow ?? []).SelectMany(t => t.Scenes ?? []);
+        return (production?.ProductionTimeFlow ?? []).SelectMany(t => t.Scenes);
     }
 }

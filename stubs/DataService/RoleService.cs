@@ -30,11 +30,11 @@ public class RoleService : IRoleService
         var season = store.Lookups.Seasons.FirstOrDefault(s => s.Season.SeasonId == request.IncludeBasicCastSeasonId)?.Season;
         role.BasicCasts = !request.IncludeBasicCast
             ? []
-            : (role.BasicCasts ?? [])
-                .Where(c => season == null || ((c.StartDate == null || c.StartDate <= season.Period.End) && (c.EndDate == null || c.EndDate >= season.Period.Start)))
+            : role.BasicCasts
+                .Where(c => season == null || DataStore.Covers(c.StartDate, c.EndDate, season.Period.Start, season.Period.End))
                 .OrderBy(c => c.BasicCastCategoryId).ThenBy(c => c.UnderstudyPosition).ThenBy(c => c.GroupPosition)
                 .ToArray();
-        role.PositionInfos = request.IncludePositionInfos ? role.PositionInfos ?? [] : [];
+        role.PositionInfos = request.IncludePositionInfos ? role.PositionInfos : [];
         var steps = store.RoleJobSteps.Where(s => s.RoleId == stored.RoleId).ToList();
         role.PreparationJobs = !request.IncludePreparationJobs
             ? []

@@ -56,7 +56,7 @@ public class SchedulesService : ISchedulesService
                 return PrintFile.Failed<CreateFileResultMessage>($"Der Plan {schedule.Name} braucht eine Produktion.");
             }
             var rows = Store.Planning.Activities
-                .Where(a => a.Start.Date >= parameter.Start.Date && a.Start.Date <= parameter.End.Date)
+                .Where(a => a.StartsWithin(parameter.Start, parameter.End))
                 .Where(a => schedule.DepartmentIds.Length == 0 || schedule.DepartmentIds.Contains(a.DepartmentId))
                 .Where(a => production == null || a.ProductionId == parameter.ProductionId)
                 .OrderBy(a => a.Start)

@@ -10,7 +10,7 @@ public static class TestAccess
         var store = DataStore.Instance;
         lock (store.SyncRoot)
         {
-            var user = store.Users.FirstOrDefault(u => string.Equals(u.LogonName, logonName, StringComparison.OrdinalIgnoreCase))
+            var user = store.FindUser(logonName)
                 ?? throw new ArgumentException($"Unknown user {logonName}.", nameof(logonName));
             if (!user.ProductRoles.Contains(productRole))
             {

@@ -107,21 +107,21 @@ public class WebCalendarService : IWebCalendarService
             {
                 return null;
             }
-            var settings = profile.Settings ?? new PersonalAppointmentsWebCalendarSettings();
+            var settings = profile.Settings;
             var from = DateTime.Today.AddDays(-settings.DaysOffsetInPast);
             var to = DateTime.Today.AddDays(settings.DaysOffsetInFuture);
             List<Appointment> appointments;
             if (profile.OwnerLogonName == null)
             {
                 appointments = Store.Planning.Activities
-                    .Where(a => a.Start.Date >= from && a.Start.Date <= to && (profile.DepartmentIds.Length == 0 || profile.DepartmentIds.Contains(a.DepartmentId)))
+                    .Where(a => a.StartsWithin(from, to) && (profile.DepartmentIds.Length == 0 || profile.DepartmentIds.Contains(a.DepartmentId)))
                     .OrderBy(a => a.Start)
                     .Select(a => new Appointment($"activity-{a.ActivityId}", a.Start, a.End ?? a.Start, a.Name, Store.ProductionTitle(a.ProductionId)))
                     .ToList();
             }
             else
             {
-                var personId = Store.Users.FirstOrDefault(u => u.LogonName.Equals(profile.OwnerLogonName, StringComparison.OrdinalIgnoreCase))?.PersonId;
+                var personId = Store.FindUser(profile.OwnerLogonName)?.PersonId;
                 appointments = personId == null
                     ? []
                     : Store.PersonAppointments(personId.Value, from, to, settings.IncludeDutyRosterAppointments, settings.IncludeCastAppointments, settings.IncludeAbsenceAppointments);
