@@ -6,12 +6,11 @@ using Jalbeno.Framework.Exceptions;
 namespace Jalbeno.Framework.ServiceProxy;
 
 // Finds the implementation of a service contract in the data service assembly, by interface.
-// One instance per implementing class lives for the life of the process.
+// One instance per contract lives for the life of the process.
 internal static class ServiceImplementations
 {
     private const string c_assemblyName = "Jalbeno.DataService";
 
-    private static readonly ConcurrentDictionary<Type, Lazy<object>> s_instances = new();
     private static readonly ConcurrentDictionary<Type, object> s_services = new();
 
     public static object Get(Type contract) => s_services.GetOrAdd(contract, Create);
@@ -25,6 +24,6 @@ internal static class ServiceImplementations
         {
             throw new ServiceProxyException($"{c_assemblyName} holds {types.Count} implementations of {contract.FullName}; one is needed.");
         }
-        return s_instances.GetOrAdd(types[0], t => new Lazy<object>(() => Activator.CreateInstance(t))).Value;
+        return Activator.CreateInstance(types[0]);
     }
 }

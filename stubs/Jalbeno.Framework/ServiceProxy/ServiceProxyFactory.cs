@@ -9,13 +9,7 @@ public static class ServiceProxyFactory
     // stand-in's implementation of T in this process (see ServiceImplementations).
     public static IServiceProxyWrapper<T> Create<T>(Uri address, TimeSpan timeout) where T : class
     {
-        var binding = new BasicHttpBinding(address.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None)
-        {
-            OpenTimeout = timeout,
-            CloseTimeout = timeout,
-            SendTimeout = timeout,
-            ReceiveTimeout = timeout
-        };
+        var binding = new BasicHttpBinding { SendTimeout = timeout };
         return new ServiceProxyWrapper<T>(new ChannelFactory<T>(binding, new EndpointAddress(address)));
     }
 }

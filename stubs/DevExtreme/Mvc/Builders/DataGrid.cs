@@ -93,8 +93,6 @@ public class DataGridColumnBuilder<T> : OptionsBuilder<DataGridColumnBuilder<T>>
     public DataGridColumnBuilder<T> CalculateCellValue(RazorBlock block) => Set("calculateCellValue", new JS(TemplateState.Of(Html).Render(block)));
 
     public DataGridColumnBuilder<T> EditCellTemplate(object template) => SetTemplate("editCellTemplate", template);
-
-    public DataGridColumnBuilder<T> EditCellTemplate(Func<object, object> template) => SetTemplate("editCellTemplate", template);
 }
 
 public class DataGridColumnButtonBuilder : OptionsBuilder<DataGridColumnButtonBuilder>
@@ -104,8 +102,6 @@ public class DataGridColumnButtonBuilder : OptionsBuilder<DataGridColumnButtonBu
     public DataGridColumnButtonBuilder Hint(string value) => Set("hint", value);
 
     public DataGridColumnButtonBuilder Icon(string value) => Set("icon", value);
-
-    public DataGridColumnButtonBuilder Visible(bool value) => Set("visible", value);
 
     public DataGridColumnButtonBuilder Visible(JS value) => Set("visible", value);
 

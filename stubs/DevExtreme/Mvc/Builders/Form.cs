@@ -33,8 +33,6 @@ public class FormSimpleItemBuilder<T> : OptionsBuilder<FormSimpleItemBuilder<T>>
     public FormSimpleItemBuilder<T> ColSpan(int value) => Set("colSpan", value);
 
     public FormSimpleItemBuilder<T> Template(object template) => SetTemplate("template", template);
-
-    public FormSimpleItemBuilder<T> Template(Func<object, object> template) => SetTemplate("template", template);
 }
 
 public class FormGroupItemBuilder<T> : OptionsBuilder<FormGroupItemBuilder<T>>

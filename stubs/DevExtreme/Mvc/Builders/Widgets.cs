@@ -130,11 +130,7 @@ public class ListBuilder : WidgetBuilder<ListBuilder>
 
     public ListBuilder GroupTemplate(object template) => SetTemplate("groupTemplate", template);
 
-    public ListBuilder GroupTemplate(Func<object, object> template) => SetTemplate("groupTemplate", template);
-
     public ListBuilder ItemTemplate(object template) => SetTemplate("itemTemplate", template);
-
-    public ListBuilder ItemTemplate(Func<object, object> template) => SetTemplate("itemTemplate", template);
 }
 
 public class DropDownButtonBuilder : WidgetBuilder<DropDownButtonBuilder>
@@ -152,8 +148,6 @@ public class DropDownButtonBuilder : WidgetBuilder<DropDownButtonBuilder>
     public DropDownButtonBuilder DisplayExpr(string value) => Set("displayExpr", value);
 
     public DropDownButtonBuilder ItemTemplate(object template) => SetTemplate("itemTemplate", template);
-
-    public DropDownButtonBuilder ItemTemplate(Func<object, object> template) => SetTemplate("itemTemplate", template);
 
     public DropDownButtonBuilder DropDownOptions(Action<PopupBuilder> configure) => Nested("dropDownOptions", configure);
 
@@ -173,8 +167,6 @@ public class TileViewBuilder : WidgetBuilder<TileViewBuilder>
     public TileViewBuilder ItemMargin(int value) => Set("itemMargin", value);
 
     public TileViewBuilder Direction(Orientation value) => Set("direction", value);
-
-    public TileViewBuilder ItemTemplate(object template) => SetTemplate("itemTemplate", template);
 
     public TileViewBuilder ItemTemplate(Func<object, object> template) => SetTemplate("itemTemplate", template);
 

@@ -1,2 +1,12 @@
-// Shared date helpers; the pages that load this file call none of their own yet.
+// Shared date helpers: Jalbeno.Date.
 var Jalbeno = Jalbeno || {};
+Jalbeno.Date = Jalbeno.Date || {};
+
+// The local day of a date as yyyy-MM-dd; with withTime also its local time to the minute, as yyyy-MM-ddTHH:mm:00.
+Jalbeno.Date.format = function (date, withTime) {
+	function pad(number) {
+		return (number < 10 ? "0" : "") + number;
+	}
+	var text = date.getFullYear() + "-" + pad(date.getMonth() + 1) + "-" + pad(date.getDate());
+	return withTime ? text + "T" + pad(date.getHours()) + ":" + pad(date.getMinutes()) + ":00" : text;
+};

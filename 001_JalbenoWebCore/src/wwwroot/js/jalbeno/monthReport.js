@@ -15,7 +15,7 @@ Jalbeno.MonthReport.prototype.getMonths = function (season) {
 	var end = new Date(season.Period.End.substring(0, 7) + "-01T00:00:00");
 	for (; date <= end; date.setMonth(date.getMonth() + 1)) {
 		months.push({
-			Start: months.length ? date.getFullYear() + "-" + ("0" + (date.getMonth() + 1)).slice(-2) + "-01T00:00:00" : season.Period.Start.substring(0, 10) + "T00:00:00",
+			Start: (months.length ? Jalbeno.Date.format(date) : season.Period.Start.substring(0, 10)) + "T00:00:00",
 			DisplayName: DevExpress.localization.formatDate(date, "monthAndYear")
 		});
 	}

@@ -10,10 +10,7 @@ Jalbeno.Orchestra = function () {
 
 // yyyy-MM-dd of a date box value (a date or the string form of the form data).
 Jalbeno.Orchestra.isoDate = function (value) {
-	if (typeof value === "string") {
-		return value.substring(0, 10);
-	}
-	return value.getFullYear() + "-" + ("0" + (value.getMonth() + 1)).slice(-2) + "-" + ("0" + value.getDate()).slice(-2);
+	return typeof value === "string" ? value.substring(0, 10) : Jalbeno.Date.format(value);
 };
 
 Jalbeno.Orchestra.prototype.loadSchedule = function () {

@@ -101,9 +101,7 @@ Jalbeno.PersonalDutyRoster.prototype.popupEditShiftOnOkClick = function () {
 	// A time that an editor without a start value set is a Date: it goes as local time, as the server writes times.
 	values = JSON.stringify(values, function (name, value) {
 		var date = this[name];
-		return date instanceof Date
-			? date.getFullYear() + "-" + self.pad(date.getMonth() + 1) + "-" + self.pad(date.getDate()) + "T" + self.pad(date.getHours()) + ":" + self.pad(date.getMinutes()) + ":00"
-			: value;
+		return date instanceof Date ? Jalbeno.Date.format(date, true) : value;
 	});
 	$.post(this.actionUrl("PostShiftView"), { key: this.shiftKey, values: values })
 		.done(function (result) {
