@@ -165,9 +165,6 @@ public class AccountTests(WebApp app)
         return client;
     }
 
-    private static FormUrlEncodedContent Form(params string[] pairs) =>
-        new(pairs.Chunk(2).Select(p => KeyValuePair.Create(p[0], p[1])));
-
     private static async Task<string> Html(HttpResponseMessage response) =>
         WebUtility.HtmlDecode(await response.Content.ReadAsStringAsync());
 

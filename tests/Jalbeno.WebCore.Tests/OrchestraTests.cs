@@ -9,36 +9,16 @@ namespace Jalbeno.WebCore.Tests;
 [Collection(nameof(WebApp))]
 public class OrchestraTests(WebApp app)
 {
-    private async Task<HttpClient> Licensed()
-    {
-        TestAccess.GrantProductRole("anna", "theaOrchesterWeb");
-        return await app.SignedIn("anna");
-    }
-
-    private static string Day(int offset) => DateTime.Today.AddDays(offset).ToString("yyyy-MM-dd");
-
     private static async Task<JsonElement> Post(HttpClient client, string action, params string[] nameValues)
     {
-        var response = await client.PostAsync("/Orchestra/" + action, new FormUrlEncodedContent(nameValues.Chunk(2).Select(p => KeyValuePair.Create(p[0], p[1]))));
+        var response = await client.PostAsync("/Orchestra/" + action, Form(nameValues));
         return JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement;
-    }
-
-    // The form data of the page, opened with the given cookies (JSON values, as the cookie manager writes them).
-    private static async Task<JsonElement> FormData(HttpClient client, params (string Name, object Value)[] cookies)
-    {
-        var request = new HttpRequestMessage(HttpMethod.Get, "/Orchestra");
-        if (cookies.Length > 0)
-        {
-            request.Headers.Add("Cookie", string.Join("; ", cookies.Select(c => c.Name + "=" + Uri.EscapeDataString(JsonSerializer.Serialize(c.Value)))));
-        }
-        var html = await (await client.SendAsync(request)).Content.ReadAsStringAsync();
-        return JsonDocument.Parse(Regex.Match(html, "\"formData\":(\\{[^}]*\\})").Groups[1].Value).RootElement;
     }
 
     [Fact]
     public async Task OrchestraPageShowsTheScheduleRemembersThePeriodAndPrintsTheCast()
     {
-        var client = await Licensed();
+        var client = await app.Licensed("theaOrchesterWeb");
         var page = await client.GetStringAsync("/en-GB/Orchestra");
         Assert.Contains("\"getScheduleDataContent\":\"/en-GB/Orchestra/GetScheduleDataContent\"", page);
         Assert.Contains("{\"id\":4,\"name\":\"Chor\"}", page);
@@ -49,7 +29,7 @@ public class OrchestraTests(WebApp app)
         Assert.Contains("<th rowspan=\"2\">Vorstellungen</th>", table);
         Assert.DoesNotContain("Chorprobe", table);
 
-        var remembered = await FormData(client);
+        var remembered = await FormData(client, "/Orchestra");
         Assert.Equal(DateTime.Today.AddDays(-1), remembered.GetProperty("Start").GetDateTime());
         Assert.Equal(DateTime.Today.AddDays(2), remembered.GetProperty("End").GetDateTime());
 
@@ -63,16 +43,16 @@ public class OrchestraTests(WebApp app)
     [Fact]
     public async Task CookiesThatNoLongerMatchGiveTheFirstDepartmentAndTheCurrentWeek()
     {
-        var client = await Licensed();
-        var fresh = await FormData(client);
+        var client = await app.Licensed("theaOrchesterWeb");
+        var fresh = await FormData(client, "/Orchestra");
         Assert.Equal(1, fresh.GetProperty("OrchestraId").GetInt32());
 
         // Department 2 has no schedule that anna may read; a period without its end is dropped.
-        var unknown = await FormData(client, ("Orchestra_OrchestraId", 2), ("Orchestra_Start", DateTime.Today.AddDays(-20)));
+        var unknown = await FormData(client, "/Orchestra", ("Orchestra_OrchestraId", 2), ("Orchestra_Start", DateTime.Today.AddDays(-20)));
         Assert.Equal(fresh.ToString(), unknown.ToString());
 
         // A reversed period is dropped as a whole; the department still counts.
-        var reversed = await FormData(client, ("Orchestra_OrchestraId", 4),
+        var reversed = await FormData(client, "/Orchestra", ("Orchestra_OrchestraId", 4),
             ("Orchestra_Start", DateTime.Today.AddDays(3)), ("Orchestra_End", DateTime.Today.AddDays(1)));
         Assert.Equal(4, reversed.GetProperty("OrchestraId").GetInt32());
         Assert.Equal(fresh.GetProperty("Start").GetDateTime(), reversed.GetProperty("Start").GetDateTime());
@@ -82,7 +62,7 @@ public class OrchestraTests(WebApp app)
     [Fact]
     public async Task AddedCastIsListedRefreshedInItsCellFormulasAndSumAndDeleted()
     {
-        var client = await Licensed();
+        var client = await app.Licensed("theaOrchesterWeb");
         string[] cell = ["contractId", "3", "activityId", "105"];
         Assert.Equal("[{\"RoleId\":114,\"RoleName\":\"1. Fl\\u00F6te\"}]", (await Post(client, "GetCastableRoles", cell)).GetRawText());
         Assert.True((await Post(client, "AddCast", [.. cell, "roleId", "114"])).GetProperty("success").GetBoolean());
@@ -109,7 +89,7 @@ public class OrchestraTests(WebApp app)
     [Fact]
     public async Task RefusedCastChangesAnswerWithTheServicesMessage()
     {
-        var client = await Licensed();
+        var client = await app.Licensed("theaOrchesterWeb");
         // Activity 101 is past: its casts can be neither added nor deleted.
         var added = await Post(client, "AddCast", "activityId", "101", "contractId", "1", "roleId", "101");
         Assert.False(added.GetProperty("success").GetBoolean());
@@ -124,7 +104,7 @@ public class OrchestraTests(WebApp app)
     [Fact]
     public async Task InstrumentFilterHidesInstrumentsAndUnknownDepartmentIsNotFound()
     {
-        var client = await Licensed();
+        var client = await app.Licensed("theaOrchesterWeb");
         async Task Save(bool productionContracts, params int[] instruments) => Assert.Equal(HttpStatusCode.OK, (await client.PostAsync("/Orchestra/SetFilterSettings",
             new FormUrlEncodedContent(instruments.Select(i => KeyValuePair.Create("visibleInstrumentIds", $"{i}"))
                 .Append(KeyValuePair.Create("orchestraId", "1")).Append(KeyValuePair.Create("productionContractFilterEnabled", $"{productionContracts}"))))).StatusCode);

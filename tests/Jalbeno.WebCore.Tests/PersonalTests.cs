@@ -12,17 +12,6 @@ public class PersonalTests(WebApp app)
 {
     private static readonly DateTime Today = DateTime.Today;
 
-    private async Task<HttpClient> Licensed(string productRole)
-    {
-        TestAccess.GrantProductRole("anna", productRole);
-        return await app.SignedIn("anna");
-    }
-
-    private static FormUrlEncodedContent Form(params string[] nameValues) =>
-        new(nameValues.Chunk(2).Select(p => KeyValuePair.Create(p[0], p[1])));
-
-    private static string Day(int offset) => Today.AddDays(offset).ToString("yyyy-MM-dd");
-
     private static string Week(DateTime day) => $"{ISOWeek.GetYear(day)}-W{ISOWeek.GetWeekOfYear(day):00}";
 
     private static async Task<string> Html(HttpResponseMessage response) =>
@@ -42,16 +31,10 @@ public class PersonalTests(WebApp app)
         JsonDocument.Parse(await client.GetStringAsync("/PersonalPersonStatus/GetPersonStatusByPeriod?PeriodValue="
             + Uri.EscapeDataString($"{{\"start\":\"{Day(from)}\",\"end\":\"{Day(to)}\"}}"))).RootElement.EnumerateArray().ToArray();
 
-    private static async Task Refused(HttpResponseMessage response, string message)
-    {
-        Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
-        Assert.Contains(message, await response.Content.ReadAsStringAsync());
-    }
-
     [Fact]
     public async Task DutyRosterShowsTheWeekAndAddsChangesAndRemovesAShift()
     {
-        var client = await Licensed("velmetraPersoWeb");
+        var client = await app.Licensed("velmetraPersoWeb");
         Assert.Contains($"\"value\":\"{Today.Year}-M{Today.Month:00}\"", await client.GetStringAsync("/PersonalDutyRoster"));
         Assert.Contains("<span>WS5-0</span>", await Html(await client.PostAsync("/PersonalDutyRoster/GetDutyRosterTable", Form("periodString", Week(Today.AddDays(3))))));
         var types = await client.GetStringAsync($"/PersonalDutyRoster/GetShiftsByCurrentPerson?weekString={Today.Year}-M{Today.Month:00}");
@@ -81,7 +64,7 @@ public class PersonalTests(WebApp app)
     [Fact]
     public async Task DutyRosterTableReadsWeekAndMonthStrings()
     {
-        var client = await Licensed("velmetraPersoWeb");
+        var client = await app.Licensed("velmetraPersoWeb");
         var week = Days(Monday(Today), 7);
         Assert.Equal(week, await TableDays(client, Week(Today)));
         Assert.Equal(week, await TableDays(client, Week(Today).ToLowerInvariant()));
@@ -96,7 +79,7 @@ public class PersonalTests(WebApp app)
     [Fact]
     public async Task EditShiftReadsTheShiftKey()
     {
-        var client = await Licensed("velmetraPersoWeb");
+        var client = await app.Licensed("velmetraPersoWeb");
         async Task<string> Edit(string key) => await client.GetStringAsync("/PersonalDutyRoster/EditShift?key=" + Uri.EscapeDataString(key));
 
         Assert.Contains($"\"Start\":\"{Day(3)}T09:00:00\"", await Edit("WS5-0"));
@@ -114,7 +97,7 @@ public class PersonalTests(WebApp app)
     [Fact]
     public async Task AbsencesAreListedAddedChangedAndDeleted()
     {
-        var client = await Licensed("theaOrchesterWeb");
+        var client = await app.Licensed("theaOrchesterWeb");
         // Users with WritePersonalPersonStatus choose from the writable shift types.
         Assert.Contains("\"lookup\":{\"dataSource\":[{\"ShiftTypeId\":3,\"Name\":\"Urlaub\"},{\"ShiftTypeId\":5,\"Name\":\"Freizeitausgleich\"}]",
             await client.GetStringAsync("/PersonalPersonStatus"));
@@ -139,7 +122,7 @@ public class PersonalTests(WebApp app)
     [Fact]
     public async Task AbsenceChangesAreRefusedWithTheirMessages()
     {
-        var client = await Licensed("theaOrchesterWeb");
+        var client = await app.Licensed("theaOrchesterWeb");
         await Refused(await client.PutAsync("/PersonalPersonStatus/UpdatePersonStatus", Form("key", "0", "values", "{\"Note\":\"x\"}")), "Key is 0");
         await Refused(await client.PutAsync("/PersonalPersonStatus/UpdatePersonStatus", Form("key", "3")), "No Values to Change");
         // The service's validation messages, one a line.

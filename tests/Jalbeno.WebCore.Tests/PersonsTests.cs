@@ -8,12 +8,6 @@ namespace Jalbeno.WebCore.Tests;
 [Collection(nameof(WebApp))]
 public class PersonsTests(WebApp app)
 {
-    private async Task<HttpClient> Licensed()
-    {
-        TestAccess.GrantProductRole("anna", "theaMaskWeb");
-        return await app.SignedIn("anna");
-    }
-
     [Fact]
     public async Task UnlicensedUserIsSentToAccessDenied()
     {
@@ -29,7 +23,7 @@ public class PersonsTests(WebApp app)
     [Fact]
     public async Task SearchPageSearchesThroughTheApiAndRemembersTheSearchText()
     {
-        var client = await Licensed();
+        var client = await app.Licensed("theaMaskWeb");
         var page = await client.GetStringAsync("/en-GB/Persons");
         Assert.Contains("postJson(\"/_api/v1/Persons\", filter)", page);
         Assert.Contains("\"value\":null", page);
@@ -47,7 +41,7 @@ public class PersonsTests(WebApp app)
     [Fact]
     public async Task PersonPagesShowThePersonWithTabsAndPicture()
     {
-        var client = await Licensed();
+        var client = await app.Licensed("theaMaskWeb");
 
         var general = await client.GetStringAsync("/de/Persons/GeneralInformation?personId=4");
         Assert.Contains(">Clara Wagner</h2>", general);

@@ -10,81 +10,59 @@ namespace Jalbeno.WebCore.Tests;
 [Collection(nameof(WebApp))]
 public class PrintTests(WebApp app)
 {
-    private async Task<HttpClient> Licensed(string productRole)
-    {
-        TestAccess.GrantProductRole("anna", productRole);
-        return await app.SignedIn("anna");
-    }
-
-    private static DateTime Day(int offset) => DateTime.Today.AddDays(offset);
-
     private static string Text(DateTime date) => date.ToString("yyyy-MM-dd");
 
     private static Task<HttpResponseMessage> Submit(HttpClient client, string url, params string[] nameValues) =>
-        client.PostAsync(url, new FormUrlEncodedContent(nameValues.Chunk(2).Select(p => KeyValuePair.Create(p[0], p[1]))));
-
-    private static JsonElement FormData(string html) =>
-        JsonDocument.Parse(Regex.Match(html, "\"formData\":(\\{[^}]*\\})").Groups[1].Value).RootElement;
-
-    // The form data of the page, opened with the given cookies (JSON values, as the cookie manager writes them).
-    private static async Task<JsonElement> FormData(HttpClient client, string url, params (string Name, object Value)[] cookies)
-    {
-        var request = new HttpRequestMessage(HttpMethod.Get, url);
-        if (cookies.Length > 0)
-        {
-            request.Headers.Add("Cookie", string.Join("; ", cookies.Select(c => c.Name + "=" + Uri.EscapeDataString(JsonSerializer.Serialize(c.Value)))));
-        }
-        return FormData(await (await client.SendAsync(request)).Content.ReadAsStringAsync());
-    }
+        client.PostAsync(url, Form(nameValues));
 
     [Fact]
     public async Task ScheduleFormCreatesTheProductionsScheduleAndRemembersTheChoice()
     {
-        var client = await Licensed("velmetraDispoWeb");
+        var client = await app.Licensed("velmetraDispoWeb");
         Assert.Contains("{\"Id\":2,\"Name\":\"Produktionsplan\",\"IsProductionRequired\":true}", await client.GetStringAsync("/en-GB/Schedules"));
         Assert.Equal("[{\"Title\":\"Die Zauberfl\\u00F6te\",\"Id\":1},{\"Title\":\"La Boh\\u00E8me\",\"Id\":2}]",
             await (await Submit(client, "/Schedules/GetProductions", "seasonId", "2")).Content.ReadAsStringAsync());
 
-        var file = await Submit(client, "/Schedules", "ScheduleId", "2", "SeasonId", "2", "ProductionId", "1", "Start", Text(Day(-1)), "End", Text(Day(2)), "Format", "0");
-        Assert.Equal($"Produktionsplan Die Zauberflöte {Text(Day(-1))} bis {Text(Day(2))}.csv", file.Content.Headers.ContentDisposition.FileNameStar);
+        var file = await Submit(client, "/Schedules", "ScheduleId", "2", "SeasonId", "2", "ProductionId", "1", "Start", Day(-1), "End", Day(2), "Format", "0");
+        Assert.Equal($"Produktionsplan Die Zauberflöte {Day(-1)} bis {Day(2)}.csv", file.Content.Headers.ContentDisposition.FileNameStar);
         var lines = (await file.Content.ReadAsStringAsync()).Split("\r\n");
-        Assert.Contains($"{Text(Day(2))};19:30;22:30;Orchester;Vorstellung;Die Zauberflöte;Die Zauberflöte", lines);
+        Assert.Contains($"{Day(2)};19:30;22:30;Orchester;Vorstellung;Die Zauberflöte;Die Zauberflöte", lines);
         Assert.DoesNotContain(lines, l => l.Contains("La Bohème"));
 
         var page = await client.GetStringAsync("/Schedules");
         var form = FormData(page);
         Assert.Equal([2, 2, 1], new[] { "ScheduleId", "SeasonId", "ProductionId" }.Select(f => form.GetProperty(f).GetInt32()));
-        Assert.Equal([Day(-1), Day(2)], new[] { "Start", "End" }.Select(f => form.GetProperty(f).GetDateTime()));
+        Assert.Equal([Day(-1), Day(2)], new[] { "Start", "End" }.Select(f => form.GetProperty(f).GetDateTime().ToString("yyyy-MM-dd")));
         Assert.Contains("\"dataSource\":[{\"Title\":\"Die Zauberfl\\u00F6te\",\"Id\":1},{\"Title\":\"La Boh\\u00E8me\",\"Id\":2}]", page);
     }
 
     [Fact]
     public async Task ScheduleFormShowsUnknownScheduleReversedPeriodAndServiceErrorsWithoutRememberingThem()
     {
-        var client = await Licensed("velmetraDispoWeb");
-        var invalid = await Submit(client, "/Schedules", "ScheduleId", "9", "SeasonId", "2", "Start", Text(Day(2)), "End", Text(Day(-1)));
+        var client = await app.Licensed("velmetraDispoWeb");
+        var invalid = await Submit(client, "/Schedules", "ScheduleId", "9", "SeasonId", "2", "Start", Day(2), "End", Day(-1));
         var html = await invalid.Content.ReadAsStringAsync();
         Assert.Contains("<li>Please select a valid schedule.</li>", html);
         Assert.Contains("<li>The start must not be after the end.</li>", html);
         Assert.False(invalid.Headers.TryGetValues("Set-Cookie", out var cookies) && cookies.Any(c => c.StartsWith("Schedules_")));
 
         // The production plan needs a production: the service's message is shown.
-        html = await (await Submit(client, "/Schedules", "ScheduleId", "2", "SeasonId", "2", "Start", Text(Day(-1)), "End", Text(Day(2)))).Content.ReadAsStringAsync();
+        html = await (await Submit(client, "/Schedules", "ScheduleId", "2", "SeasonId", "2", "Start", Day(-1), "End", Day(2))).Content.ReadAsStringAsync();
         Assert.Contains("<p style=\"color: #c00\">Der Plan Produktionsplan braucht eine Produktion.</p>", html);
     }
 
     [Fact]
     public async Task GetScheduleTakesDatesOrDayOffsetsAndAnswersEmptyForOtherText()
     {
-        var client = await Licensed("velmetraDispoWeb");
+        var client = await app.Licensed("velmetraDispoWeb");
         async Task<string> FileName(string query) =>
             (await client.GetAsync("/Schedules/GetSchedule?scheduleId=1&" + query)).Content.Headers.ContentDisposition?.FileNameStar;
 
-        Assert.Equal($"Wochenplan {Text(Day(-6))} bis {Text(Day(2))}.csv", await FileName("start=-6&end=2"));
+        Assert.Equal($"Wochenplan {Day(-6)} bis {Day(2)}.csv", await FileName("start=-6&end=2"));
         // Without an end, the one day of the start.
-        Assert.Equal($"Wochenplan {Text(Day(1))} bis {Text(Day(1))}.csv", await FileName("start=" + Text(Day(1))));
+        Assert.Equal($"Wochenplan {Day(1)} bis {Day(1)}.csv", await FileName("start=" + Day(1)));
         // Any other date text gives an empty answer.
-        var empty = await client.GetAsync("/Schedules/GetSchedule?scheduleId=1&start=" + Day(1).ToString("dd.MM.yyyy"));
+        var empty = await client.GetAsync("/Schedules/GetSchedule?scheduleId=1&start=" + DateTime.Today.AddDays(1).ToString("dd.MM.yyyy"));
         Assert.Equal(HttpStatusCode.OK, empty.StatusCode);
         Assert.Empty(await empty.Content.ReadAsByteArrayAsync());
     }
@@ -92,25 +70,25 @@ public class PrintTests(WebApp app)
     [Fact]
     public async Task DutyRosterFormCreatesTheRosterFileAndRemembersTheChoice()
     {
-        var client = await Licensed("theaPersoWeb");
+        var client = await app.Licensed("theaPersoWeb");
         Assert.Contains("\"dataSource\":[{\"Id\":1,\"Name\":\"Orchester\"", await client.GetStringAsync("/en-GB/DutyRoster"));
 
-        var file = await Submit(client, "/DutyRoster", "DepartmentId", "1", "SeasonId", "2", "Start", Text(Day(-1)), "PeriodLength", "2", "PrintTableHeaderOnEachPage", "true");
-        Assert.Equal($"Dienstplan Orchester {Text(Day(-1))} bis {Text(Day(12))}.csv", file.Content.Headers.ContentDisposition.FileNameStar);
+        var file = await Submit(client, "/DutyRoster", "DepartmentId", "1", "SeasonId", "2", "Start", Day(-1), "PeriodLength", "2", "PrintTableHeaderOnEachPage", "true");
+        Assert.Equal($"Dienstplan Orchester {Day(-1)} bis {Day(12)}.csv", file.Content.Headers.ContentDisposition.FileNameStar);
         var lines = (await file.Content.ReadAsStringAsync()).Split("\r\n");
-        Assert.Contains($"{Text(Day(1))};Keller, Jonas;10:00-13:00 Orchesterprobe La Bohème;", lines);
+        Assert.Contains($"{Day(1)};Keller, Jonas;10:00-13:00 Orchesterprobe La Bohème;", lines);
         Assert.DoesNotContain(lines, l => l.Contains("Lang, Sophie"));
 
         var form = FormData(await client.GetStringAsync("/DutyRoster"));
-        Assert.Equal("{\"DepartmentId\":1,\"SeasonId\":2,\"Start\":\"" + Text(Day(-1)) + "T00:00:00\",\"PeriodLength\":2,\"PrintTableHeaderOnEachPage\":true}", form.GetRawText());
+        Assert.Equal("{\"DepartmentId\":1,\"SeasonId\":2,\"Start\":\"" + Day(-1) + "T00:00:00\",\"PeriodLength\":2,\"PrintTableHeaderOnEachPage\":true}", form.GetRawText());
     }
 
     [Fact]
     public async Task DutyRosterPrintFailureShowsItsMessageInTheForm()
     {
-        var client = await Licensed("theaPersoWeb");
+        var client = await app.Licensed("theaPersoWeb");
         // The soloists have no duty roster.
-        var html = await (await Submit(client, "/DutyRoster", "DepartmentId", "3", "SeasonId", "2", "Start", Text(Day(0)), "PeriodLength", "1")).Content.ReadAsStringAsync();
+        var html = await (await Submit(client, "/DutyRoster", "DepartmentId", "3", "SeasonId", "2", "Start", Day(0), "PeriodLength", "1")).Content.ReadAsStringAsync();
         Assert.Contains("<p style=\"color: #c00\">The duty roster could not be created.</p>", html);
         Assert.Equal(3, FormData(html).GetProperty("DepartmentId").GetInt32());
     }
@@ -118,14 +96,14 @@ public class PrintTests(WebApp app)
     [Fact]
     public async Task MonthReportFormCreatesTheReportOfTheUsersPerson()
     {
-        var client = await Licensed("theaPersoWeb");
+        var client = await app.Licensed("theaPersoWeb");
         Assert.Contains("\"dataSource\":[{\"SeasonId\":1,\"Name\":\"Vorige Spielzeit\"", await client.GetStringAsync("/en-GB/MonthReport"));
 
-        var month = new DateTime(Day(0).Year, Day(0).Month, 1);
+        var month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
         var file = await Submit(client, "/MonthReport", "SeasonId", "2", "Start", Text(month), "NumberOfMonths", "3");
         Assert.Equal($"Monatsbericht Berger, Anna {month:yyyy-MM} bis {month.AddMonths(2):yyyy-MM}.csv", file.Content.Headers.ContentDisposition.FileNameStar);
         var lines = (await file.Content.ReadAsStringAsync()).Split("\r\n");
-        Assert.Contains(lines, l => l.StartsWith($"{Text(Day(0))};19:30;22:30;Die Zauberflöte;1. Violine;"));
+        Assert.Contains(lines, l => l.StartsWith($"{Day(0)};19:30;22:30;Die Zauberflöte;1. Violine;"));
         Assert.Contains(lines, l => l.StartsWith($"Summe {month:yyyy-MM};"));
 
         var form = FormData(await client.GetStringAsync("/MonthReport"));

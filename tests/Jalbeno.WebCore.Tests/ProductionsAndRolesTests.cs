@@ -9,15 +9,6 @@ namespace Jalbeno.WebCore.Tests;
 [Collection(nameof(WebApp))]
 public class ProductionsAndRolesTests(WebApp app)
 {
-    private async Task<HttpClient> Licensed()
-    {
-        TestAccess.GrantProductRole("anna", "theaMaskWeb");
-        return await app.SignedIn("anna");
-    }
-
-    private static FormUrlEncodedContent Form(params string[] nameValues) =>
-        new(nameValues.Chunk(2).Select(p => KeyValuePair.Create(p[0], p[1])));
-
     private static async Task<JsonElement[]> Steps(HttpClient client, string grid, int roleId) =>
         JsonDocument.Parse(await client.GetStringAsync($"/RoleJobSteps/Get{grid}RoleJobSteps?roleId={roleId}&skip=0&take=20"))
             .RootElement.EnumerateArray().ToArray();
@@ -25,7 +16,7 @@ public class ProductionsAndRolesTests(WebApp app)
     [Fact]
     public async Task ProductionsContentListsTheSeasonsProductionsAsListOrTiles()
     {
-        var client = await Licensed();
+        var client = await app.Licensed("theaMaskWeb");
         Assert.Contains("productions.searchProductionsUrl = \"/_api/v1/Productions\"", await client.GetStringAsync("/en-GB/Productions"));
 
         var list = await client.PostAsync("/Productions/GetProductionsContent?seasonId=2", null);
@@ -44,7 +35,7 @@ public class ProductionsAndRolesTests(WebApp app)
     [Fact]
     public async Task SavedProductionsFilterPrefillsTheSearchAndLimitsRoleCastsToTheSeason()
     {
-        var client = await Licensed();
+        var client = await app.Licensed("theaMaskWeb");
         var cast = await client.GetStringAsync("/Roles/GeneralInformation?roleId=3");
         Assert.Contains("Richter, Paul", cast);
 
@@ -64,7 +55,7 @@ public class ProductionsAndRolesTests(WebApp app)
     [Fact]
     public async Task ProductionPagesShowTheProductionWithTabsRolesPictureAndScenes()
     {
-        var client = await Licensed();
+        var client = await app.Licensed("theaMaskWeb");
 
         var general = await client.GetStringAsync("/de/Productions/GeneralInformation?productionId=1");
         Assert.Contains(">Die Zauberfl&#xF6;te (ZF)</h2>", general);
@@ -173,7 +164,7 @@ public class ProductionsAndRolesTests(WebApp app)
     [Fact]
     public async Task UnknownIdsAnswerNotFound()
     {
-        var client = await Licensed();
+        var client = await app.Licensed("theaMaskWeb");
         foreach (var url in new[]
                  {
                      "/Persons/GeneralInformation?personId=999", "/Persons/Measures?personId=999", "/Persons/Attachments?personId=999",
@@ -190,7 +181,7 @@ public class ProductionsAndRolesTests(WebApp app)
     [Fact]
     public async Task PicturesFallBackToTheDefaultImageWhenThereIsNone()
     {
-        var client = await Licensed();
+        var client = await app.Licensed("theaMaskWeb");
         foreach (var (url, image) in new[]
                  {
                      ("/Persons/ProfilePicture?personId=2", "/images/person_256x256.png"),

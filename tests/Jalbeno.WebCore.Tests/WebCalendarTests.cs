@@ -11,15 +11,6 @@ public class WebCalendarTests(WebApp app)
     private const string RosterCalendar = "8d4e2b6a-1c3f-4a5e-b7d9-0e2f4a6c8b02";
     private const string MaxsCalendar = "c5b1f7d3-9e2a-4b6c-8d0e-1f3a5c7e9d03";
 
-    private async Task<HttpClient> Licensed()
-    {
-        TestAccess.GrantProductRole("anna", "theaDispoWeb");
-        return await app.SignedIn("anna");
-    }
-
-    private static FormUrlEncodedContent Form(params string[] nameValues) =>
-        new(nameValues.Chunk(2).Select(p => KeyValuePair.Create(p[0], p[1])));
-
     private static async Task<JsonElement[]> Profiles(HttpClient client) =>
         JsonDocument.Parse(await client.GetStringAsync("/WebCalendar/GetWebCalendarProfiles")).RootElement.EnumerateArray().ToArray();
 
@@ -29,7 +20,7 @@ public class WebCalendarTests(WebApp app)
     [Fact]
     public async Task PersonalCalendarsAreListedAddedEditedAndDeleted()
     {
-        var client = await Licensed();
+        var client = await app.Licensed("theaDispoWeb");
         var page = await client.GetStringAsync("/WebCalendar");
         Assert.Contains("\"Name\":\"Meine Termine\"", page);
         Assert.Contains("\"Name\":\"Orchestertermine\"", page);
@@ -63,7 +54,7 @@ public class WebCalendarTests(WebApp app)
     [Fact]
     public async Task PublicCalendarsAreReadOnlyAndOthersCalendarsAreNotDeleted()
     {
-        var client = await Licensed();
+        var client = await app.Licensed("theaDispoWeb");
         var profiles = await Profiles(client);
         Assert.False(profiles.Single(p => p.GetProperty("Id").GetString() == OrchestraCalendar).GetProperty("AllowEditAndDelete").GetBoolean());
 
