@@ -101,8 +101,7 @@ public class StoredUser
     public string LastName { get; set; }
     public int? PersonId { get; set; }
     public string[] PermissionRoles { get; set; } = [];
-    [System.Text.Json.Serialization.JsonIgnore]
-    public List<string> ProductRoles { get; } = new();
+    internal List<string> ProductRoles { get; } = new();
     public bool IsPublicUser { get; set; }
     public string PasswordResetToken { get; set; }
     public DateTime? PasswordResetExpires { get; set; }

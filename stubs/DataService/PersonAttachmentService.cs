@@ -71,12 +71,7 @@ public class PersonAttachmentService : IPersonAttachmentService
         }
     }
 
-    private static PersonAttachment ToContract(StoredPersonAttachment stored)
-    {
-        var attachment = SeedLoader.Clone(stored.Attachment);
-        attachment.FileSize = SeedLoader.FileSize(stored.File);
-        return attachment;
-    }
+    private static PersonAttachment ToContract(StoredPersonAttachment stored) => SeedLoader.Clone(stored.Attachment);
 
     private static string NotFound(int personAttachmentId) => $"Der Personenanhang {personAttachmentId} wurde nicht gefunden.";
 }

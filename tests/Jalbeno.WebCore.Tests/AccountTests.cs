@@ -80,6 +80,7 @@ public class AccountTests(WebApp app)
             var client = app.Client();
             Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/Account/GeneratePasswordResetToken")).StatusCode);
             Assert.Equal(HttpStatusCode.OK, (await client.PostAsync("/Account/GeneratePasswordResetToken", Form("UserName", @"THEATER\max"))).StatusCode);
+            Assert.Null(User("max").PasswordResetToken);
 
             var generated = await client.PostAsync("/Account/GeneratePasswordResetToken", Form("UserName", "max"));
             Assert.EndsWith("/Account/GeneratePasswordResetTokenSuccess", generated.Headers.Location?.OriginalString);

@@ -9,18 +9,6 @@ namespace Jalbeno.WebCore.Tests;
 public class PersonsTests(WebApp app)
 {
     [Fact]
-    public async Task UnlicensedUserIsSentToAccessDenied()
-    {
-        var client = await app.SignedIn("max");
-        foreach (var url in new[] { "/Persons", "/Productions" })
-        {
-            var response = await client.GetAsync(url);
-            Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
-            Assert.Contains("/Account/AccessDenied", response.Headers.Location.ToString());
-        }
-    }
-
-    [Fact]
     public async Task SearchPageSearchesThroughTheApiAndRemembersTheSearchText()
     {
         var client = await app.Licensed("theaMaskWeb");

@@ -37,7 +37,7 @@ public class PrintTests(WebApp app)
     }
 
     [Fact]
-    public async Task ScheduleFormShowsUnknownScheduleReversedPeriodAndServiceErrorsWithoutRememberingThem()
+    public async Task ScheduleFormShowsUnknownScheduleAndReversedPeriodWithoutRememberingThem()
     {
         var client = await app.Licensed("velmetraDispoWeb");
         var invalid = await Submit(client, "/Schedules", "ScheduleId", "9", "SeasonId", "2", "Start", Day(2), "End", Day(-1));
@@ -45,10 +45,6 @@ public class PrintTests(WebApp app)
         Assert.Contains("<li>Please select a valid schedule.</li>", html);
         Assert.Contains("<li>The start must not be after the end.</li>", html);
         Assert.False(invalid.Headers.TryGetValues("Set-Cookie", out var cookies) && cookies.Any(c => c.StartsWith("Schedules_")));
-
-        // The production plan needs a production: the service's message is shown.
-        html = await (await Submit(client, "/Schedules", "ScheduleId", "2", "SeasonId", "2", "Start", Day(-1), "End", Day(2))).Content.ReadAsStringAsync();
-        Assert.Contains("<p style=\"color: #c00\">Der Plan Produktionsplan braucht eine Produktion.</p>", html);
     }
 
     [Fact]

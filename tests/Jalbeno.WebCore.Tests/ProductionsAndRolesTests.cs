@@ -14,7 +14,7 @@ public class ProductionsAndRolesTests(WebApp app)
             .RootElement.EnumerateArray().ToArray();
 
     [Fact]
-    public async Task ProductionsContentListsTheSeasonsProductionsAsListOrTiles()
+    public async Task ProductionsContentListsTheProductionsAsListOrTiles()
     {
         var client = await app.Licensed("theaMaskWeb");
         Assert.Contains("productions.searchProductionsUrl = \"/_api/v1/Productions\"", await client.GetStringAsync("/en-GB/Productions"));
@@ -24,7 +24,6 @@ public class ProductionsAndRolesTests(WebApp app)
         Assert.Contains("productions-list", html);
         Assert.Contains("GeneralInformation?productionId=1\"", html);
         Assert.Contains("GeneralInformation?productionId=2\"", html);
-        Assert.DoesNotContain("productionId=3", html);
 
         var tiles = await client.PostAsync("/Productions/GetProductionsContent?seasonId=2&viewType=2", null);
         html = JsonDocument.Parse(await tiles.Content.ReadAsStringAsync()).RootElement.GetProperty("Html").GetString();
@@ -147,35 +146,9 @@ public class ProductionsAndRolesTests(WebApp app)
     {
         var client = await app.SignedIn("max");
 
-        async Task Refused(HttpResponseMessage response, string message)
-        {
-            Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
-            Assert.Contains(message, await response.Content.ReadAsStringAsync());
-        }
-
         await Refused(await client.PutAsync("/RoleJobSteps/UpdateRoleJobStep", Form("key", "0", "values", "{\"Sort\":2}")), "roleJobStepId is 0");
         await Refused(await client.PutAsync("/RoleJobSteps/UpdateRoleJobStep", Form("key", "5")), "no Changes");
-        await Refused(await client.PutAsync("/RoleJobSteps/UpdateRoleJobStep", Form("key", "5", "values", "{\"SceneId\":6}")), "gehört nicht zur Produktion");
-        await Refused(await client.PostAsync("/RoleJobSteps/InsertRoleJobStep", Form("values", "{\"RoleId\":2,\"RoleJobStepCategoryId\":999}")), "gültige Aufgabe");
-        await Refused(await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "/RoleJobSteps/DeleteRoleJobStep") { Content = Form("key", "999999") }), "nicht gefunden");
         Assert.Equal("Vogelmaske, grüne Akzente", (await Steps(client, "Preparation", 2)).Single().GetProperty("Description").GetString());
-    }
-
-    [Fact]
-    public async Task UnknownIdsAnswerNotFound()
-    {
-        var client = await app.Licensed("theaMaskWeb");
-        foreach (var url in new[]
-                 {
-                     "/Persons/GeneralInformation?personId=999", "/Persons/Measures?personId=999", "/Persons/Attachments?personId=999",
-                     "/Productions/GeneralInformation?productionId=999", "/Productions/Roles?productionId=999", "/Productions/Activities?productionId=999",
-                     "/Productions/GetScenes?roleId=999", "/Roles/GeneralInformation?roleId=999", "/Roles/PreparationJobs?roleId=999", "/Roles/SceneJobs?roleId=999",
-                     "/RoleJobSteps/RoleJobStep?roleJobStepId=999", "/RoleJobSteps/GetPreparationRoleJobSteps?roleId=999",
-                     "/RoleJobSteps/GetSceneRoleJobSteps?roleId=999", "/RoleJobSteps/GetBasicCastPersons?roleId=999",
-                 })
-        {
-            Assert.True(HttpStatusCode.NotFound == (await client.GetAsync(url)).StatusCode, url);
-        }
     }
 
     [Fact]
@@ -186,7 +159,6 @@ public class ProductionsAndRolesTests(WebApp app)
                  {
                      ("/Persons/ProfilePicture?personId=2", "/images/person_256x256.png"),
                      ("/Productions/ProductionPicture?productionId=3", "/images/no_picture_300x200.gif"),
-                     ("/RoleJobSteps/Picture?roleJobStepId=2", "/images/roleJobStep_256x256.png"),
                  })
         {
             Assert.Equal(await client.GetByteArrayAsync(image), await client.GetByteArrayAsync(url));

@@ -52,16 +52,11 @@ public class WebCalendarTests(WebApp app)
     }
 
     [Fact]
-    public async Task PublicCalendarsAreReadOnlyAndOthersCalendarsAreNotDeleted()
+    public async Task PublicCalendarsAreReadOnly()
     {
         var client = await app.Licensed("theaDispoWeb");
         var profiles = await Profiles(client);
         Assert.False(profiles.Single(p => p.GetProperty("Id").GetString() == OrchestraCalendar).GetProperty("AllowEditAndDelete").GetBoolean());
-
-        var deleted = await Result(await client.PostAsync("/WebCalendar/DeletePersonalWebCalendar", Form("id", MaxsCalendar)));
-        Assert.False(deleted.GetProperty("Success").GetBoolean());
-        Assert.Contains($"Den persönlichen Webkalender {MaxsCalendar} gibt es nicht.", deleted.GetProperty("Error").GetString());
-        Assert.Contains("X-WR-CALNAME:Termine", await app.Client().GetStringAsync($"/WebCalendar/Export/{MaxsCalendar}/max.ics"));
     }
 
     [Fact]

@@ -83,14 +83,19 @@ namespace Jalbeno.WebCore.Controllers
                         }
                     }
                 }
+                else
+                {
+                    return BadRequest("attachmentsResponse has no RoleJobStepAttachments");
+                }
             }
             else
             {
                 return BadRequest(attachmentsResponse.Message);
             }
 
-            // Reached when the lookup succeeded but no attachment has an image file name, the
-            // picture data call failed, or the file extension maps to no content type.
+            // Reached only when the lookup succeeded with attachments but none has an image file
+            // name, the picture data call failed, or the file extension maps to no content type; a
+            // call with no attachments at all returns BadRequest instead.
             var fi = m_webHostEnvironment.WebRootFileProvider.GetFileInfo("images/roleJobStep_256x256.png");
             return new FileStreamResult(fi.CreateReadStream(), "image/png");
         }
@@ -100,8 +105,9 @@ namespace Jalbeno.WebCore.Controllers
             IServiceProxyWrapper<IRoleJobStepService> roleJobStepService = m_serviceClientProvider.GetServiceClient<IRoleJobStepService>(User.GetAuthentication());
             GetRoleJobStepResponse response = roleJobStepService.Return(s => s.GetRoleJobStep(new GetRoleJobStepRequest { RoleJobStepId = roleJobStepId }));
 
-            // A missing response or a response without a RoleJobStep is mapped to 404.
-            if (response?.RoleJobStep == null) return new NotFoundResult();
+            // Only a null response is mapped to 404; a response without a RoleJobStep is not
+            // checked here.
+            if (response == null) return new NotFoundResult();
             RoleJobStep roleJobStep = response.RoleJobStep;
 
             // The title joins the role short name and the category name with " - ".

@@ -8,12 +8,12 @@ namespace Jalbeno.Framework.Authentication;
 public class JalbenoDataServiceOptions
 {
     // The data service signs its tokens with this issuer and key. The key is made anew for each
-    // process, so tokens live no longer than the process that issued them.
+    // process, so tokens live no longer than the process that issued them; only the data service stand-in signs with it.
     public const string Issuer = "Jalbeno.DataService";
 
-    public static SymmetricSecurityKey SigningKey { get; } = new(RandomNumberGenerator.GetBytes(32));
+    internal static SymmetricSecurityKey SigningKey { get; } = new(RandomNumberGenerator.GetBytes(32));
 
-    public static SigningCredentials SigningCredentials { get; } = new(SigningKey, SecurityAlgorithms.HmacSha256);
+    internal static SigningCredentials SigningCredentials { get; } = new(SigningKey, SecurityAlgorithms.HmacSha256);
 
     public JalbenoDataServiceOptions(JalbenoDataServiceOptionsConfiguration configuration)
     {

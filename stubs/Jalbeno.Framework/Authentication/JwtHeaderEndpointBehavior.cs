@@ -2,15 +2,12 @@
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
-using Jalbeno.Framework.ServiceProxy;
 
 namespace Jalbeno.Framework.Authentication;
 
-// Sends the user's access token with each call, unless the options forbid forwarding it.
+// Carries the user's access token to each call (ServiceCallProxy hands it on), unless the options forbid forwarding it.
 public class JwtHeaderEndpointBehavior : IEndpointBehavior
 {
-    private const string HeaderName = "Jwt";
-
     public JwtHeaderEndpointBehavior(JalbenoDataServiceOptions options, string token)
     {
         Token = options.ForwardUserCredentials ? token : null;
@@ -24,10 +21,6 @@ public class JwtHeaderEndpointBehavior : IEndpointBehavior
 
     public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime)
     {
-        if (!string.IsNullOrEmpty(Token))
-        {
-            clientRuntime.ClientMessageInspectors.Add(new HeaderMessageInspector(HeaderName, Token));
-        }
     }
 
     public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher)

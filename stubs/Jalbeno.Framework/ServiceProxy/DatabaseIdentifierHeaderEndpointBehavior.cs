@@ -5,17 +5,12 @@ using System.ServiceModel.Dispatcher;
 
 namespace Jalbeno.Framework.ServiceProxy;
 
-// Sends the identifier of the database that the web app works on with each call.
+// Names the database that the web app works on; the data service stand-in serves one database, so nothing reads it.
 public class DatabaseIdentifierHeaderEndpointBehavior : IEndpointBehavior
 {
-    private const string HeaderName = "DatabaseIdentifier";
-
     public DatabaseIdentifierHeaderEndpointBehavior(string databaseIdentifier)
     {
-        DatabaseIdentifier = databaseIdentifier;
     }
-
-    public string DatabaseIdentifier { get; }
 
     public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters)
     {
@@ -23,7 +18,6 @@ public class DatabaseIdentifierHeaderEndpointBehavior : IEndpointBehavior
 
     public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime)
     {
-        clientRuntime.ClientMessageInspectors.Add(new HeaderMessageInspector(HeaderName, DatabaseIdentifier));
     }
 
     public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher)

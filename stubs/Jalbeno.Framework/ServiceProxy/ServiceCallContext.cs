@@ -1,15 +1,14 @@
 // Stand-in for the maker's framework library Jalbeno.Framework: written from its callers in this project.
 namespace Jalbeno.Framework.ServiceProxy;
 
-// The caller of the service operation that is running: its access token and database identifier.
+// The caller of the service operation that is running: its access token.
 public class ServiceCallContext
 {
     private static readonly AsyncLocal<ServiceCallContext> s_current = new();
 
-    internal ServiceCallContext(string token, string databaseIdentifier)
+    internal ServiceCallContext(string token)
     {
         Token = token;
-        DatabaseIdentifier = databaseIdentifier;
     }
 
     public static ServiceCallContext Current
@@ -19,6 +18,4 @@ public class ServiceCallContext
     }
 
     public string Token { get; }
-
-    public string DatabaseIdentifier { get; }
 }

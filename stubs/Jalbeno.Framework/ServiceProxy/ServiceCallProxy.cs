@@ -26,9 +26,7 @@ internal class ServiceCallProxy : DispatchProxy
         var service = ServiceImplementations.Get(m_contract);
         var behaviors = m_channelFactory.Endpoint.EndpointBehaviors;
         var previous = ServiceCallContext.Current;
-        ServiceCallContext.Current = new ServiceCallContext(
-            behaviors.OfType<JwtHeaderEndpointBehavior>().FirstOrDefault()?.Token,
-            behaviors.OfType<DatabaseIdentifierHeaderEndpointBehavior>().FirstOrDefault()?.DatabaseIdentifier);
+        ServiceCallContext.Current = new ServiceCallContext(behaviors.OfType<JwtHeaderEndpointBehavior>().FirstOrDefault()?.Token);
         try
         {
             return targetMethod.Invoke(service, BindingFlags.DoNotWrapExceptions, null, args, null);

@@ -7,7 +7,5 @@ namespace Jalbeno.WebCore.Infrastructure.NavigationMenu;
 /// </summary>
 public interface INavigationMenuService
 {
-    List<MenuEntryNode> GetMenuEntryNodes();
-
     List<MenuEntryNode> GetMenuEntryNodes(ClaimsPrincipal userClaimsPrincipal);
 }

@@ -5,8 +5,7 @@ using Swashbuckle.AspNetCore.SwaggerGen;
 namespace Jalbeno.WebCore.Infrastructure.Swagger;
 
 /// <summary>
-/// Marks operations that need authorization: the "bearer" security requirement and the 401 and
-/// 403 answers.
+/// Marks operations that need authorization with the "bearer" security requirement.
 /// </summary>
 public class AuthorizationOperationFilter : IOperationFilter
 {
@@ -17,9 +16,6 @@ public class AuthorizationOperationFilter : IOperationFilter
         {
             return;
         }
-
-        operation.Responses.TryAdd("401", new OpenApiResponse { Description = "Unauthorized" });
-        operation.Responses.TryAdd("403", new OpenApiResponse { Description = "Forbidden" });
 
         var bearerScheme = new OpenApiSecurityScheme
         {

@@ -35,11 +35,5 @@ namespace Jalbeno.WCF.AttachmentService.Contracts.DataContracts
 
         [DataMember]
         public int? CategoryId { get; set; }
-
-        /// <summary>
-        /// Length of the attachment data in bytes, the total of a byte range answer.
-        /// </summary>
-        [DataMember]
-        public long FileSize { get; set; }
     }
 }

@@ -7,9 +7,6 @@ namespace Jalbeno.WCF.ContactService.Contracts.DataContracts
     public class BodyMeasurement
     {
         [DataMember]
-        public int BodyMeasurementId { get; set; }
-
-        [DataMember]
         public int PersonId { get; set; }
 
         [DataMember]

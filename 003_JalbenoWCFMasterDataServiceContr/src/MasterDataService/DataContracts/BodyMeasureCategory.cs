@@ -5,10 +5,5 @@ namespace Jalbeno.WCF.MasterDataService.Contracts.DataContracts
     [DataContract]
     public class BodyMeasureCategory
     {
-        [DataMember]
-        public int BodyMeasureCategoryId { get; set; }
-
-        [DataMember]
-        public string Name { get; set; }
     }
 }

@@ -5,10 +5,5 @@ namespace Jalbeno.WCF.MasterDataService.Contracts.DataContracts
     [DataContract]
     public class PersonAttachmentCategory
     {
-        [DataMember]
-        public int PersonAttachmentCategoryId { get; set; }
-
-        [DataMember]
-        public string Name { get; set; }
     }
 }

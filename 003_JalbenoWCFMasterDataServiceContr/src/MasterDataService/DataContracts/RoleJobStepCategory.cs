@@ -10,8 +10,5 @@ namespace Jalbeno.WCF.MasterDataService.Contracts.DataContracts
 
         [DataMember]
         public string Name { get; set; }
-
-        [DataMember]
-        public PreparationOrSceneStep PreparationOrSceneStep { get; set; }
     }
 }
