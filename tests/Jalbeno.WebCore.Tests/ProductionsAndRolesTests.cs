@@ -73,7 +73,7 @@ public class ProductionsAndRolesTests(WebApp app)
         var picture = await client.GetAsync("/Productions/ProductionPicture?productionId=1");
         Assert.Equal("image/png", picture.Content.Headers.ContentType.MediaType);
 
-        var scenes = JsonDocument.Parse(await client.GetStringAsync("/Productions/GetScenes?roleId=1")).RootElement;
+        var scenes = JsonDocument.Parse(await client.GetStringAsync("/Productions/GetScenes?roleId=1")).RootElement.GetProperty("data");
         Assert.Equal([1, 2, 3, 4, 5], scenes.EnumerateArray().Select(s => s.GetProperty("SceneId").GetInt32()));
     }
 
@@ -96,6 +96,8 @@ public class ProductionsAndRolesTests(WebApp app)
         var scene = await client.GetStringAsync("/Roles/SceneJobs?roleId=1");
         Assert.Contains("\"selectedIndex\":2", scene);
         Assert.Contains("\"loadUrl\":\"/de-DE/RoleJobSteps/GetSceneRoleJobSteps\"", scene);
+        // The popup writes its scene, task and person only into fields that have a column.
+        Assert.Contains("{\"dataField\":\"SceneId\",\"visible\":false},{\"dataField\":\"RoleJobStepCategoryId\",\"visible\":false},{\"dataField\":\"OnlyPersonId\",\"visible\":false}", scene);
     }
 
     [Fact]
@@ -105,23 +107,29 @@ public class ProductionsAndRolesTests(WebApp app)
         Assert.Equal([5], (await Steps(client, "Preparation", 2)).Select(s => s.GetProperty("RoleJobStepId").GetInt32()));
         Assert.Equal([6], (await Steps(client, "Scene", 2)).Select(s => s.GetProperty("RoleJobStepId").GetInt32()));
 
+        // The scene grid posts every value of its popup (the hidden columns carry scene, task and person).
         var added = await client.PostAsync("/RoleJobSteps/InsertRoleJobStep",
-            Form("values", "{\"RoleId\":2,\"RoleJobStepCategoryId\":1,\"Sort\":99,\"Description\":\"tests9 added\"}"));
+            Form("values", "{\"Sort\":99,\"SceneId\":5,\"RoleJobStepCategoryId\":3,\"OnlyPersonId\":5,\"Description\":\"tests9 added\",\"RoleId\":2}"));
         Assert.Equal(HttpStatusCode.OK, added.StatusCode);
-        var id = (await Steps(client, "Preparation", 2)).Single(s => s.GetProperty("Description").GetString() == "tests9 added").GetProperty("RoleJobStepId").GetInt32();
+        var step = (await Steps(client, "Scene", 2)).Single(s => s.GetProperty("Description").GetString() == "tests9 added");
+        var id = step.GetProperty("RoleJobStepId").GetInt32();
+        Assert.Equal([5, 3, 5], new[] { "SceneId", "RoleJobStepCategoryId", "OnlyPersonId" }.Select(n => step.GetProperty(n).GetInt32()));
 
-        var changed = await client.PutAsync("/RoleJobSteps/UpdateRoleJobStep", Form("key", $"{id}", "values", "{\"Description\":\"tests9 changed\"}"));
+        var changed = await client.PutAsync("/RoleJobSteps/UpdateRoleJobStep", Form("key", $"{id}", "values", "{\"SceneId\":2,\"RoleJobStepCategoryId\":4,\"Description\":\"tests9 changed\"}"));
         Assert.Equal(HttpStatusCode.OK, changed.StatusCode);
-        var step = (await Steps(client, "Preparation", 2)).Single(s => s.GetProperty("RoleJobStepId").GetInt32() == id);
+        step = (await Steps(client, "Scene", 2)).Single(s => s.GetProperty("RoleJobStepId").GetInt32() == id);
         Assert.Equal("tests9 changed", step.GetProperty("Description").GetString());
-        Assert.Equal(99, step.GetProperty("Sort").GetInt32());
+        Assert.Equal([99, 2, 4, 5], new[] { "Sort", "SceneId", "RoleJobStepCategoryId", "OnlyPersonId" }.Select(n => step.GetProperty(n).GetInt32()));
 
         var deleted = await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "/RoleJobSteps/DeleteRoleJobStep") { Content = Form("key", $"{id}") });
         Assert.Equal(HttpStatusCode.OK, deleted.StatusCode);
-        Assert.Single(await Steps(client, "Preparation", 2));
+        Assert.Single(await Steps(client, "Scene", 2));
 
-        var cast = JsonDocument.Parse(await client.GetStringAsync("/RoleJobSteps/GetBasicCastPersons?roleId=1")).RootElement;
+        var cast = JsonDocument.Parse(await client.GetStringAsync("/RoleJobSteps/GetBasicCastPersons?roleId=1")).RootElement.GetProperty("data");
         Assert.Equal([4, 1], cast.EnumerateArray().Select(p => p.GetProperty("PersonId").GetInt32()));
+        // A lookup finds its stored value by a load filtered on the key, as the ASP.NET store sends it.
+        cast = JsonDocument.Parse(await client.GetStringAsync("/RoleJobSteps/GetBasicCastPersons?roleId=1&filter=%5B%22PersonId%22%2C1%5D")).RootElement.GetProperty("data");
+        Assert.Equal("Berger, Anna", cast.EnumerateArray().Single().GetProperty("SearchName").GetString());
 
         var picture = await client.GetAsync("/RoleJobSteps/Picture?roleJobStepId=1");
         Assert.Equal("image/png", picture.Content.Headers.ContentType.MediaType);

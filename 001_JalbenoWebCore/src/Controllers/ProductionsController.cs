@@ -1,6 +1,8 @@
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Threading.Tasks;
+using DevExtreme.AspNet.Data;
+using DevExtreme.AspNet.Mvc;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.StaticFiles;
@@ -219,7 +221,7 @@ namespace Jalbeno.WebCore.Controllers
         }
 
         [HttpGet]
-        public object GetScenes(int roleId)
+        public object GetScenes(DataSourceLoadOptions loadOptions, int roleId)
         {
             //get production id
             IServiceProxyWrapper<IRoleService> roleServiceProxy = this.m_serviceClientProvider.GetServiceClient<IRoleService>(this.User.GetAuthentication(), false);
@@ -253,7 +255,7 @@ namespace Jalbeno.WebCore.Controllers
 
             // scene parts              
             Scene[] scenes = production.ProductionTimeFlow.SelectMany(n => n.Scenes).ToArray();
-            return scenes;
+            return DataSourceLoader.Load(scenes, loadOptions);
         }
     }
 }

@@ -1,4 +1,6 @@
 using System.Linq;
+using DevExtreme.AspNet.Data;
+using DevExtreme.AspNet.Mvc;
 using Jalbeno.Framework.Authentication;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.ServiceProxy;
@@ -37,7 +39,7 @@ namespace Jalbeno.WebCore.Controllers
         }
 
         [HttpGet]
-        public object GetBasicCastPersons(int roleId)
+        public object GetBasicCastPersons(DataSourceLoadOptions loadOptions, int roleId)
         {
             IServiceProxyWrapper<IRoleService> roleServiceProxy = m_serviceClientProvider.GetServiceClient<IRoleService>(User.GetAuthentication());
             GetRolesResponse response =
@@ -48,7 +50,7 @@ namespace Jalbeno.WebCore.Controllers
             if (response == null || response.Roles.Length == 0) return new NotFoundResult();
             // Distinct compares Person instances, so duplicates are removed only if Person defines
             // its own equality; otherwise one person cast more than once can appear repeatedly.
-            return response.Roles[0].BasicCasts.Select(n => new Person { PersonId = n.PersonId, SearchName = n.PersonKeyName }).Distinct().ToArray();
+            return DataSourceLoader.Load(response.Roles[0].BasicCasts.Select(n => new Person { PersonId = n.PersonId, SearchName = n.PersonKeyName }).Distinct(), loadOptions);
         }
 
         public ActionResult Picture(int roleJobStepId)

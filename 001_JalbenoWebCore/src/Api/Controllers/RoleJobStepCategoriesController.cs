@@ -1,4 +1,6 @@
 using System.Linq;
+using DevExtreme.AspNet.Data;
+using DevExtreme.AspNet.Mvc;
 using Microsoft.AspNetCore.Mvc;
 using Jalbeno.Framework.Authentication;
 using Jalbeno.Framework.ServiceProxy;
@@ -28,8 +30,8 @@ namespace Jalbeno.WebCore.Api.Controllers {
 		/// 200 Success
 		/// </returns>
 		[HttpGet]
-		[ProducesResponseType(typeof(RoleJobStepCategory[]), 200)]
-		public ActionResult Get()
+		[ProducesResponseType(typeof(LoadResult), 200)]
+		public ActionResult Get(DataSourceLoadOptions loadOptions)
 		{
 			IServiceProxyWrapper<IMasterDataService> proxy =
 				m_serviceClientProvider.GetServiceClient<IMasterDataService>(User.GetAuthentication());
@@ -39,7 +41,7 @@ namespace Jalbeno.WebCore.Api.Controllers {
 				.Select(c => new RoleJobStepCategory { RoleJobStepCategoryId = c.RoleJobStepCategoryId, Name = c.Name })
 				.ToArray();
 
-			return Ok(result);
+			return Ok(DataSourceLoader.Load(result, loadOptions));
 		}
 	}
 }
