@@ -194,7 +194,7 @@ public class DepartmentScheduleService : IDepartmentScheduleService
     }
 
     // Lists the casts of the department's activities in the period; the caller does not check a
-    // failed result, so nothing to print is a fault.
+    // failed result, so a period without casts gives the header row alone.
     public CreateFileResultMessage PrintCast(PrintCastRequest request)
     {
         var user = CallContext.CurrentUser;
@@ -215,10 +215,6 @@ public class DepartmentScheduleService : IDepartmentScheduleService
                         Store.WorkAreaOf(c.Cast.ContractId)?.Name, c.Contract.Person?.SearchName, Store.FindRole(c.Cast.RoleId)?.Name
                     }))
                 .ToList();
-            if (rows.Count == 0)
-            {
-                throw Faults.Create($"{departmentName} hat vom {parameter.Start:d} bis {parameter.End:d} keine Besetzungen.");
-            }
             rows.Insert(0, ["Datum", "Beginn", "Termin", "Produktion", "Instrument", "Musiker", "Rolle"]);
             return PrintFile.Create<CreateFileResultMessage>($"Besetzung {departmentName} {PrintFile.Date(parameter.Start)} bis {PrintFile.Date(parameter.End)}", rows);
         }

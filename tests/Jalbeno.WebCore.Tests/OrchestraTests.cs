@@ -38,6 +38,9 @@ public class OrchestraTests(WebApp app)
         var lines = (await print.Content.ReadAsStringAsync()).Split("\r\n");
         Assert.Contains($"{Day(1)};10:00;Orchesterprobe La Bohème;La Bohème;Violine;Berger, Anna;1. Violine", lines);
         Assert.DoesNotContain(lines, l => l.Contains("Orchesterprobe Die Zauberflöte"));
+        // A period without casts: the header row alone.
+        var empty = await client.GetAsync($"/Orchestra/PrintCast?department=1&start={Day(5)}&end={Day(8)}");
+        Assert.Equal("Datum;Beginn;Termin;Produktion;Instrument;Musiker;Rolle\r\n", await empty.Content.ReadAsStringAsync());
     }
 
     [Fact]

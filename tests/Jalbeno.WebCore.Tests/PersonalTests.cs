@@ -27,9 +27,10 @@ public class PersonalTests(WebApp app)
 
     private static DateTime Monday(DateTime day) => day.AddDays(-(((int)day.DayOfWeek + 6) % 7));
 
+    // The grid's load as the page sends it: the URL-encoded JSON of the two date boxes' values (local dates with their offset).
     private static async Task<JsonElement[]> Absences(HttpClient client, int from, int to) =>
-        JsonDocument.Parse(await client.GetStringAsync("/PersonalPersonStatus/GetPersonStatusByPeriod?PeriodValue="
-            + Uri.EscapeDataString($"{{\"start\":\"{Day(from)}\",\"end\":\"{Day(to)}\"}}"))).RootElement.EnumerateArray().ToArray();
+        JsonDocument.Parse(await client.GetStringAsync("/PersonalPersonStatus/GetPersonStatusByPeriod?skip=0&take=20&requireTotalCount=true&PeriodValue="
+            + Uri.EscapeDataString(JsonSerializer.Serialize(new { start = Today.AddDays(from), end = Today.AddDays(to) })))).RootElement.EnumerateArray().ToArray();
 
     [Fact]
     public async Task DutyRosterShowsTheWeekAndAddsChangesAndRemovesAShift()
@@ -98,9 +99,10 @@ public class PersonalTests(WebApp app)
     public async Task AbsencesAreListedAddedChangedAndDeleted()
     {
         var client = await app.Licensed("theaOrchesterWeb");
-        // Users with WritePersonalPersonStatus choose from the writable shift types.
-        Assert.Contains("\"lookup\":{\"dataSource\":[{\"ShiftTypeId\":3,\"Name\":\"Urlaub\"},{\"ShiftTypeId\":5,\"Name\":\"Freizeitausgleich\"}]",
-            await client.GetStringAsync("/PersonalPersonStatus"));
+        // Users with WritePersonalPersonStatus choose from the writable shift types; the dates are edited in date boxes.
+        var page = await client.GetStringAsync("/PersonalPersonStatus");
+        Assert.Contains("\"lookup\":{\"dataSource\":[{\"ShiftTypeId\":3,\"Name\":\"Urlaub\"},{\"ShiftTypeId\":5,\"Name\":\"Freizeitausgleich\"}]", page);
+        Assert.Contains("{\"dataField\":\"StartDate\",\"dataType\":\"date\",", page);
         Assert.Equal([2, 3], (await Absences(client, 1, 30)).Select(a => a.GetProperty("PersonStatusId").GetInt32()));
 
         var added = await client.PostAsync("/PersonalPersonStatus/AddPersonStatus",

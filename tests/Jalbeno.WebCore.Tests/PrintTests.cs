@@ -108,6 +108,10 @@ public class PrintTests(WebApp app)
 
         var form = FormData(await client.GetStringAsync("/MonthReport"));
         Assert.Equal("{\"SeasonId\":2,\"Start\":\"" + Text(month) + "T00:00:00\",\"NumberOfMonths\":3}", form.GetRawText());
+
+        // A month without appointments gives no report: the form shows the failure.
+        var html = await (await Submit(client, "/MonthReport", "SeasonId", "2", "Start", Text(month.AddYears(-5)), "NumberOfMonths", "1")).Content.ReadAsStringAsync();
+        Assert.Contains("<p style=\"color: #c00\">The month report could not be created.</p>", html);
     }
 
     [Fact]

@@ -26,7 +26,9 @@ public class WebCalendarTests(WebApp app)
         Assert.Contains("\"Name\":\"Orchestertermine\"", page);
         Assert.DoesNotContain(MaxsCalendar, page);
 
-        Assert.Contains("\"Id\":\"PersonalAppointments\"", await client.GetStringAsync("/WebCalendar/AddNewPersonalWebCalendarContent"));
+        var form = await client.GetStringAsync("/WebCalendar/AddNewPersonalWebCalendarContent");
+        Assert.Contains("\"Id\":\"PersonalAppointments\"", form);
+        Assert.Contains("\"dataField\":\"Name\",\"validationRules\":[{\"type\":\"required\",\"message\":\"The Name field is required.\"}]", form);
         var added = await client.PostAsync("/WebCalendar/AddNewPersonalWebCalendar",
             Form("ProviderId", "PersonalAppointments", "Name", "tests11 Kalender", "Description", "neu"));
         Assert.True((await Result(added)).GetProperty("Success").GetBoolean());

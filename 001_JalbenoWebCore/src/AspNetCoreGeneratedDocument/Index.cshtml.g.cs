@@ -117,6 +117,7 @@ using Jalbeno.WebCore.Models.PersonalAbsences;
 	</style>
 
 ");
+            WriteLiteral("<script src=\"" + Url.Content("~/js/jalbeno/uiFunctions.js") + "\" type=\"text/javascript\"></script>\r\n");
             }
             );
             WriteLiteral("<h2 class=\"content-block\">");
@@ -199,6 +200,7 @@ using Jalbeno.WebCore.Models.PersonalAbsences;
 			}
             return endDate;
         }
+        var showErrors = true;
         function getStartDateBoxValue() {
            let startDate = $(""#datestart"").dxDateBox(""instance"").option(""value"");
 

@@ -178,7 +178,7 @@ namespace Jalbeno.WebCore.Controllers
                 return BadRequest($"Kein Kontakt hinterlegt.");
             }
             var newStatusModel = new PersonStatusModel();
-            JsonConvert.PopulateObject(values, newStatusModel);
+            JsonConvert.PopulateObject(values, newStatusModel, new JsonSerializerSettings { DateTimeZoneHandling = DateTimeZoneHandling.Local });
             var result = new EditablePersonStatusDto();
             result = ConvertToDto(newStatusModel, result);
             result.PersonId = (int)personid;
@@ -243,7 +243,7 @@ namespace Jalbeno.WebCore.Controllers
                 return BadRequest("No Values to Change");
             }
             var statusModel = Convert(pss);
-            JsonConvert.PopulateObject(values, statusModel);
+            JsonConvert.PopulateObject(values, statusModel, new JsonSerializerSettings { DateTimeZoneHandling = DateTimeZoneHandling.Local });
             pss = ConvertToDto(statusModel, pss);
             pss = pssClient.Proxy.ValidatePersStatusDTO(pss);
             if (pss.ValidationInfos.Any())

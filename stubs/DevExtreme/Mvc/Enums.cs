@@ -18,7 +18,7 @@ public enum GridColumnButtonName { Edit }
 
 public enum GridColumnChooserMode { Select }
 
-public enum GridColumnDataType { Number, Date, [EnumMember(Value = "datetime")] DateTime }
+public enum GridColumnDataType { Number, Boolean, Date, [EnumMember(Value = "datetime")] DateTime }
 
 public enum GridCommandColumnType { Buttons }
 

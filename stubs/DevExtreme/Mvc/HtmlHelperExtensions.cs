@@ -13,10 +13,24 @@ public static class HtmlHelperExtensions
 
 public static class CollectionFactoryExtensions
 {
-    // A column for the expression's data field, captioned from [Display]/[DisplayName].
+    // A column for the expression's data field, captioned from [Display]/[DisplayName], typed by its property (DateTime as a
+    // date, numbers, booleans) and with its [Required] rule, as the strongly-typed helpers take them from the model.
     public static DataGridColumnBuilder<T> AddFor<T, TProperty>(this CollectionFactory<DataGridColumnBuilder<T>> columns, Expression<Func<T, TProperty>> expression)
     {
         var column = columns.Add().DataField(Member.Path(expression));
+        var type = Nullable.GetUnderlyingType(typeof(TProperty)) ?? typeof(TProperty);
+        GridColumnDataType? dataType = type.IsEnum ? null : Type.GetTypeCode(type) switch
+        {
+            TypeCode.DateTime => GridColumnDataType.Date,
+            TypeCode.Boolean => GridColumnDataType.Boolean,
+            >= TypeCode.SByte and <= TypeCode.Decimal => GridColumnDataType.Number,
+            _ => null
+        };
+        if (dataType != null)
+        {
+            column.DataType(dataType.Value);
+        }
+        Member.AddValidationRules(columns.Html, expression, column.Options);
         var caption = Member.DisplayName(columns.Html, expression);
         return caption == null ? column : column.Caption(caption);
     }

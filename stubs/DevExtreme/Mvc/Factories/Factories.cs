@@ -1,4 +1,5 @@
 // Stand-in for DevExtreme's server-side ASP.NET packages (DevExtreme.AspNet.Mvc, DevExtreme.AspNet.Data): written from their callers in this project.
+using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
 using System.Reflection;
 using DevExtreme.AspNet.Mvc.Builders;
@@ -147,6 +148,7 @@ public class FormItemsFactory<T>
     {
         var item = AddSimple();
         item.Options["dataField"] = Member.Path(expression);
+        Member.AddValidationRules(html, expression, item.Options);
         var label = Member.DisplayName(html, expression);
         return label == null ? item : item.Label(l => l.Text(label));
     }
@@ -196,13 +198,27 @@ internal static class Member
     }
 
     // [Display] (also with a resource type) or [DisplayName], read through MVC's metadata.
-    public static string DisplayName(IHtmlHelper html, LambdaExpression expression)
+    public static string DisplayName(IHtmlHelper html, LambdaExpression expression) => Metadata(html, expression)?.DisplayName;
+
+    // [Required] on the property (not the rule that MVC implies for non-nullable types) gives DevExtreme's required rule,
+    // with the attribute's message naming the property by [Display].
+    public static void AddValidationRules(IHtmlHelper html, LambdaExpression expression, IDictionary<string, object> options)
+    {
+        var metadata = Metadata(html, expression);
+        var required = metadata?.ContainerType.GetProperty(metadata.PropertyName).GetCustomAttribute<RequiredAttribute>();
+        if (required != null)
+        {
+            options["validationRules"] = new List<object> { new Dictionary<string, object> { ["type"] = "required", ["message"] = required.FormatErrorMessage(metadata.GetDisplayName()) } };
+        }
+    }
+
+    private static ModelMetadata Metadata(IHtmlHelper html, LambdaExpression expression)
     {
         var body = expression.Body is UnaryExpression unary ? unary.Operand : expression.Body;
         if (body is not MemberExpression { Member: PropertyInfo property } member)
         {
             return null;
         }
-        return html.MetadataProvider.GetMetadataForProperty(member.Expression.Type, property.Name).DisplayName;
+        return html.MetadataProvider.GetMetadataForProperty(member.Expression.Type, property.Name);
     }
 }

@@ -44,10 +44,14 @@ Jalbeno.WebCalendar.prototype.popupEditWebCalendarOnCancelClick = function () {
 	$("#popup-edit-webcalendar").dxPopup("instance").hide();
 };
 
-// Posts the form's data to the saving action, which is named as the content action without "Content".
+// Validates the form and posts its data to the saving action, which is named as the content action without "Content".
 Jalbeno.WebCalendar.prototype.saveForm = function (popupId, formId, contentUrl) {
 	var self = this;
-	$.post(contentUrl.replace(/Content$/, ""), $(formId).dxForm("instance").option("formData"))
+	var form = $(formId).dxForm("instance");
+	if (!form.validate().isValid) {
+		return;
+	}
+	$.post(contentUrl.replace(/Content$/, ""), form.option("formData"))
 		.done(function () {
 			$(popupId).dxPopup("instance").hide();
 			self.refreshProfiles();
