@@ -99,6 +99,9 @@ public class PersonalTests(WebApp app)
         Assert.Contains("\"lookup\":{\"dataSource\":[{\"ShiftTypeId\":3,\"Name\":\"Urlaub\"},{\"ShiftTypeId\":5,\"Name\":\"Freizeitausgleich\"}]", page);
         Assert.Contains("{\"dataField\":\"StartDate\",\"dataType\":\"date\",", page);
         Assert.Equal([2, 3], (await Absences(client, 1, 30)).Select(a => a.GetProperty("PersonStatusId").GetInt32()));
+        // A cleared date box sends null: the grid still loads (its message is shown by the page).
+        var cleared = await client.GetAsync("/PersonalPersonStatus/GetPersonStatusByPeriod?PeriodValue=" + Uri.EscapeDataString($"{{\"start\":null,\"end\":\"{Day(30)}\"}}"));
+        Assert.Equal(HttpStatusCode.OK, cleared.StatusCode);
 
         var added = await client.PostAsync("/PersonalPersonStatus/AddPersonStatus",
             Form("values", $"{{\"ShiftTypeID\":5,\"StartDate\":\"{Day(60)}\",\"EndDate\":\"{Day(61)}\",\"Note\":\"tests11\"}}"));

@@ -96,7 +96,7 @@ public class ProductionsAndRolesTests(WebApp app)
         Assert.Contains("\"selectedIndex\":2", scene);
         Assert.Contains("\"loadUrl\":\"/de-DE/RoleJobSteps/GetSceneRoleJobSteps\"", scene);
         // The popup writes its scene, task and person only into fields that have a column.
-        Assert.Contains("{\"dataField\":\"SceneId\",\"visible\":false},{\"dataField\":\"RoleJobStepCategoryId\",\"visible\":false},{\"dataField\":\"OnlyPersonId\",\"visible\":false}", scene);
+        Assert.Contains("{\"dataField\":\"SceneId\",\"dataType\":\"number\",\"visible\":false},{\"dataField\":\"RoleJobStepCategoryId\",\"dataType\":\"number\",\"visible\":false},{\"dataField\":\"OnlyPersonId\",\"dataType\":\"number\",\"visible\":false}", scene);
     }
 
     [Fact]

@@ -114,7 +114,7 @@ namespace Jalbeno.WebCore.Controllers
             }
             else
             {
-                period = JsonConvert.DeserializeObject<Period>(Request.Query["PeriodValue"], new JsonSerializerSettings { DateTimeZoneHandling = DateTimeZoneHandling.Local });
+                period = JsonConvert.DeserializeObject<Period>(Request.Query["PeriodValue"], new JsonSerializerSettings { DateTimeZoneHandling = DateTimeZoneHandling.Local, NullValueHandling = NullValueHandling.Ignore });
                 period = new Period { Start = period.Start.Date, End = period.End.Date };
             }
             return await GetPersonPersonStatus(period);
