@@ -1,6 +1,5 @@
 using System.Net;
 using System.Text;
-using Jalbeno.DataService;
 
 namespace Jalbeno.WebCore.Tests;
 

@@ -1,6 +1,4 @@
 using System.Net;
-using System.Text.Json;
-using System.Text.RegularExpressions;
 using Jalbeno.DataService;
 
 namespace Jalbeno.WebCore.Tests;

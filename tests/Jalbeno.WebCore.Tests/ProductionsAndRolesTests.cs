@@ -1,7 +1,6 @@
 using System.Net;
 using System.Text;
 using System.Text.Json;
-using Jalbeno.DataService;
 
 namespace Jalbeno.WebCore.Tests;
 

@@ -1,5 +1,4 @@
 using System.Text.Json;
-using Jalbeno.DataService;
 
 namespace Jalbeno.WebCore.Tests;
 
