@@ -85,6 +85,8 @@ public class PrintTests(WebApp app)
         var html = await (await Submit(client, "/DutyRoster", "DepartmentId", "3", "SeasonId", "2", "Start", Day(0), "PeriodLength", "1")).Content.ReadAsStringAsync();
         Assert.Contains("<p style=\"color: #c00\">The duty roster could not be created.</p>", html);
         Assert.Equal(3, FormData(html).GetProperty("DepartmentId").GetInt32());
+        html = await (await Submit(client, "/DutyRoster", "DepartmentId", "1", "SeasonId", "2", "Start", "", "PeriodLength", "1")).Content.ReadAsStringAsync();
+        Assert.Contains("<li>The value &#x27;&#x27; is invalid.</li>", html);
     }
 
     [Fact]
@@ -106,6 +108,8 @@ public class PrintTests(WebApp app)
         // A month without appointments gives no report: the form shows the failure.
         var html = await (await Submit(client, "/MonthReport", "SeasonId", "2", "Start", Text(month.AddYears(-5)), "NumberOfMonths", "1")).Content.ReadAsStringAsync();
         Assert.Contains("<p style=\"color: #c00\">The month report could not be created.</p>", html);
+        html = await (await Submit(client, "/MonthReport", "SeasonId", "2", "Start", Text(month), "NumberOfMonths", "")).Content.ReadAsStringAsync();
+        Assert.Contains("<li>The value &#x27;&#x27; is invalid.</li>", html);
     }
 
     [Fact]

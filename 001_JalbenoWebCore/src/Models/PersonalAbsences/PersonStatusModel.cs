@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Tools;
@@ -33,10 +34,12 @@ namespace Jalbeno.WebCore.Models.PersonalAbsences
 
       public int PersonStatusId { get; set; }
 
+      [Required]
       public DateTime StartDate { get; set; }
 
       public DateTime? StartTime { get; set; }
 
+      [Required]
       public DateTime EndDate { get; set; }
 
       public DateTime? EndTime { get; set; }

@@ -30,6 +30,8 @@ public class FormSimpleItemBuilder<T> : OptionsBuilder<FormSimpleItemBuilder<T>>
 
     public FormSimpleItemBuilder<T> Visible(bool value) => Set("visible", value);
 
+    public FormSimpleItemBuilder<T> IsRequired(bool value) => Set("isRequired", value);
+
     public FormSimpleItemBuilder<T> ColSpan(int value) => Set("colSpan", value);
 
     public FormSimpleItemBuilder<T> Template(object template) => SetTemplate("template", template);

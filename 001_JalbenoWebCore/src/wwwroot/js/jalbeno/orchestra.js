@@ -16,6 +16,10 @@ Jalbeno.Orchestra.isoDate = function (value) {
 Jalbeno.Orchestra.prototype.loadSchedule = function () {
 	var self = this;
 	var data = $("#form").dxForm("instance").option("formData");
+	if (!data.Start || !data.End) {
+		Jalbeno.UI.notifyLocalizedError(data.Start ? "orchestra-getScheduleParameters-endDateNotSpecified" : "orchestra-getScheduleParameters-startDateNotSpecified");
+		return;
+	}
 	var parameter = {
 		orchestraId: data.OrchestraId,
 		start: Jalbeno.Orchestra.isoDate(data.Start),
