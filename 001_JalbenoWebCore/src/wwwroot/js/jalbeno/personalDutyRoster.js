@@ -19,10 +19,6 @@ Jalbeno.PersonalDutyRoster.prototype.actionUrl = function (action) {
 	return this.editShiftUrl.replace(/EditShift$/, action);
 };
 
-Jalbeno.PersonalDutyRoster.prototype.pad = function (number) {
-	return (number < 10 ? "0" : "") + number;
-};
-
 Jalbeno.PersonalDutyRoster.prototype.notifyError = function (xhr) {
 	DevExpress.ui.notify(xhr.responseText || xhr.statusText, "error", 5000);
 };
@@ -62,10 +58,10 @@ Jalbeno.PersonalDutyRoster.prototype.movePeriod = function (step) {
 		// The Thursday of the week decides its year; January 4th always lies in week 1.
 		var thursday = new Date(year, 0, 4 - (new Date(year, 0, 4).getDay() + 6) % 7 + 7 * (number - 1 + step) + 3);
 		var dayOfYear = Math.round((thursday - new Date(thursday.getFullYear(), 0, 1)) / 86400000);
-		textBox.option("value", thursday.getFullYear() + "-W" + this.pad(Math.floor(dayOfYear / 7) + 1));
+		textBox.option("value", thursday.getFullYear() + "-W" + Jalbeno.Date.pad(Math.floor(dayOfYear / 7) + 1));
 	} else if (/m/i.test(value) && number > 0) {
 		var month = new Date(year, number - 1 + step, 1);
-		textBox.option("value", month.getFullYear() + "-M" + this.pad(month.getMonth() + 1));
+		textBox.option("value", month.getFullYear() + "-M" + Jalbeno.Date.pad(month.getMonth() + 1));
 	}
 	this.refreshButtonOnClick();
 };
