@@ -81,6 +81,7 @@ public class AccountTests(WebApp app)
             Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/Account/GeneratePasswordResetToken")).StatusCode);
             Assert.Equal(HttpStatusCode.OK, (await client.PostAsync("/Account/GeneratePasswordResetToken", Form("UserName", @"THEATER\max"))).StatusCode);
             Assert.Null(User("max").PasswordResetToken);
+            Assert.Contains(Resources.AccountController_GeneratePasswordResetTokenFailed, await Html(await client.PostAsync("/Account/GeneratePasswordResetToken", Form("UserName", "nobody"))));
 
             var generated = await client.PostAsync("/Account/GeneratePasswordResetToken", Form("UserName", "max"));
             Assert.EndsWith("/Account/GeneratePasswordResetTokenSuccess", generated.Headers.Location?.OriginalString);
@@ -129,6 +130,9 @@ public class AccountTests(WebApp app)
         Assert.Contains(Resources.AccessDeniedView_Message, page);
         Assert.Contains("/Account/Logon?returnUrl=%2FPersons", page);
 
+        // jQuery's AJAX calls list JSON among other types in one value.
+        var ajax = await app.Server.SendAsync(c => { c.Request.Path = "/Account/Profile"; c.Request.Headers.Accept = "application/json, text/javascript, */*; q=0.01"; });
+        Assert.Equal((int)HttpStatusCode.Unauthorized, ajax.Response.StatusCode);
         client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
         Assert.Equal(HttpStatusCode.Forbidden, (await client.GetAsync("/Persons")).StatusCode);
     }

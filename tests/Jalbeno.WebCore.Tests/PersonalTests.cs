@@ -48,6 +48,8 @@ public class PersonalTests(WebApp app)
         var rows = await Html(posted);
         Assert.Contains("<span>WS5-1</span>", rows);
         Assert.Contains(">tests11</span>", rows);
+        // A shift added without its day is refused with the model's message.
+        await Refused(await client.PostAsync("/PersonalDutyRoster/InsertShift", Form("values", "{\"Note\":\"tests11\"}", "date", "", "contractId", "1", "dutyRosterId", "5")), "The value '' is invalid.");
 
         var changed = await client.PutAsync("/PersonalDutyRoster/PutShift", Form("key", "WS5-1", "values", "{\"Note\":\"tests11 changed\"}"));
         Assert.Equal("tests11 changed", JsonDocument.Parse(await changed.Content.ReadAsStringAsync()).RootElement.GetProperty("Note").GetString());

@@ -85,6 +85,7 @@ public class PrintTests(WebApp app)
         var html = await (await Submit(client, "/DutyRoster", "DepartmentId", "3", "SeasonId", "2", "Start", Day(0), "PeriodLength", "1")).Content.ReadAsStringAsync();
         Assert.Contains("<p style=\"color: #c00\">The duty roster could not be created.</p>", html);
         Assert.Equal(3, FormData(html).GetProperty("DepartmentId").GetInt32());
+        Assert.Contains("{\"SeasonId\":2,\"Name\":\"Aktuelle Spielzeit\"", html);
         html = await (await Submit(client, "/DutyRoster", "DepartmentId", "1", "SeasonId", "2", "Start", "", "PeriodLength", "1")).Content.ReadAsStringAsync();
         Assert.Contains("<li>The value &#x27;&#x27; is invalid.</li>", html);
     }

@@ -23,6 +23,7 @@ public class ProductionsAndRolesTests(WebApp app)
         Assert.Contains("productions-list", html);
         Assert.Contains("GeneralInformation?productionId=1\"", html);
         Assert.Contains("GeneralInformation?productionId=2\"", html);
+        Assert.DoesNotContain("GeneralInformation?productionId=3\"", html);
 
         var tiles = await client.PostAsync("/Productions/GetProductionsContent?seasonId=2&viewType=2", null);
         html = JsonDocument.Parse(await tiles.Content.ReadAsStringAsync()).RootElement.GetProperty("Html").GetString();

@@ -64,5 +64,7 @@ public class SiteTests(WebApp app)
         var german = Regex.Match(english, "href=\"([^\"]+)\" hreflang=\"de-DE\"").Groups[1].Value;
         Assert.Contains("/Home/About", german);
         Assert.Contains("<html lang=\"de\">", await client.GetStringAsync(german));
+        // A query key that is also a route value.
+        Assert.Contains("hreflang=\"de-DE\"", await client.GetStringAsync("/en-GB/Home/About?lang=de"));
     }
 }

@@ -389,7 +389,7 @@ WriteAttributeValue("", 265, Url.Content("~/js/jalbeno/miscFunctions.js"), 265, 
 #line default
 #line hidden
 #nullable disable
-                WriteLiteral("\" + \"?roleJobStepId=\" + data.editorOptions.value ;\r\n\t\t\titemElement.append(\r\n\t\t\t\t$(\"<img with=\'200\' height=\'350\' />\").attr(\"src\", uri)\r\n\t\t\t);\r\n\t\t}\r\n\r\n\t</script>\r\n");
+                WriteLiteral("\" + \"?roleJobStepId=\" + data.editorOptions.value ;\r\n\t\t\titemElement.append(\r\n\t\t\t\t$(\"<img width=\'200\' height=\'350\' />\").attr(\"src\", uri)\r\n\t\t\t);\r\n\t\t}\r\n\r\n\t</script>\r\n");
             }
             );
             WriteLiteral("<h2 class=\"content-block\">");

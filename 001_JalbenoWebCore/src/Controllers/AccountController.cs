@@ -261,10 +261,12 @@ namespace Jalbeno.WebCore.Controllers
                     {
                         return RedirectToAction("GeneratePasswordResetTokenSuccess");
                     }
+                    ModelState.AddModelError("", Resources.AccountController_GeneratePasswordResetTokenFailed);
                 }
                 catch (Exception ex)
                 {
                     m_logger.LogError(ex, "Change GeneratePasswordResetToken failed.");
+                    ModelState.AddModelError("", ex.Message);
                 }
 
             }

@@ -346,7 +346,13 @@ namespace Jalbeno.WebCore.Controllers
                 rosterEntry.ShiftEntries = rosterEntry.ShiftEntries.Union(new[] { se }).OrderBy(n => n.Start).ToArray();
             }
 
-            return Json(SaveEntry(rosterEntry).ReturnValue);
+            var changesResult = SaveEntry(rosterEntry);
+            if (!changesResult.Success)
+            {
+                return BadRequest(changesResult.Message);
+            }
+
+            return Json(changesResult.ReturnValue);
         }
 
         public async Task<IActionResult> Put(int key, string values)

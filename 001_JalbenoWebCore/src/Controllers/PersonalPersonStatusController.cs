@@ -109,7 +109,7 @@ namespace Jalbeno.WebCore.Controllers
             string pstring = Request.QueryString.Value;
             if (string.IsNullOrEmpty(pstring))
             {
-                pstring = DateTime.Today.Date.ToShortDateString()+"-"+new DateTime(DateTime.Today.Year, 12, 31).ToShortDateString();
+                pstring = DateTime.Today.Date.ToString("yyyy-MM-dd")+"-"+new DateTime(DateTime.Today.Year, 12, 31).ToString("yyyy-MM-dd");
                 period = ParsePeriodString(pstring);
             }
             else
@@ -251,7 +251,11 @@ namespace Jalbeno.WebCore.Controllers
                 return BadRequest(pss.ValidationInfos.JoinToString("</br>", n => n.Text));
             }
             var serviceClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
-            serviceClient.Proxy.SavePersStatus(pss);
+            pss = serviceClient.Proxy.SavePersStatus(pss);
+            if (pss.ValidationInfos.Any())
+            {
+                return BadRequest(pss.ValidationInfos.JoinToString("</br>", n => n.Text));
+            }
             return Ok();
         }
     }

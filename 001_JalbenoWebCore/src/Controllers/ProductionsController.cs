@@ -197,9 +197,8 @@ namespace Jalbeno.WebCore.Controllers
         {
             IServiceProxyWrapper<IProductionService> serviceProxy = this.m_serviceClientProvider.GetServiceClient<IProductionService>(this.User.GetAuthentication(), false);
 
-            // The request carries no filter, so seasonId is not passed to the service and every
-            // production the service returns is rendered.
-            GetProductionsResponse response = serviceProxy.Return(s => s.GetProductions(new GetProductionsRequest()));
+            // Only the productions of the posted season are rendered.
+            GetProductionsResponse response = serviceProxy.Return(s => s.GetProductions(new GetProductionsRequest() { SeasonId = seasonId }));
 
             // Only viewType 2 selects tiles; null or any other value falls back to the list view.
             string viewName = viewType == 2 ? "_ProductionsTileView" : "_ProductionsListView";

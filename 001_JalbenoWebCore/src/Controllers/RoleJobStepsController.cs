@@ -107,9 +107,8 @@ namespace Jalbeno.WebCore.Controllers
             IServiceProxyWrapper<IRoleJobStepService> roleJobStepService = m_serviceClientProvider.GetServiceClient<IRoleJobStepService>(User.GetAuthentication());
             GetRoleJobStepResponse response = roleJobStepService.Return(s => s.GetRoleJobStep(new GetRoleJobStepRequest { RoleJobStepId = roleJobStepId }));
 
-            // Only a null response is mapped to 404; a response without a RoleJobStep is not
-            // checked here.
-            if (response == null) return new NotFoundResult();
+            // A null response or a response without a RoleJobStep is mapped to 404.
+            if (response?.RoleJobStep == null) return new NotFoundResult();
             RoleJobStep roleJobStep = response.RoleJobStep;
 
             // The title joins the role short name and the category name with " - ".
@@ -192,7 +191,8 @@ namespace Jalbeno.WebCore.Controllers
                 // The stored step is loaded first and then overwritten only by the fields present
                 // in values, so a partial update keeps every other stored field.
                 GetRoleJobStepResponse roleJobStepResponse = roleJobStepService.Return(s => s.GetRoleJobStep(new GetRoleJobStepRequest { RoleJobStepId = key }));
-                RoleJobStep data = roleJobStepResponse.RoleJobStep;
+                RoleJobStep data = roleJobStepResponse?.RoleJobStep;
+                if (data == null) return new NotFoundResult();
                 JsonConvert.PopulateObject(values, data);
                 // Validation runs on the merged object, so rules that span fields see both the
                 // stored and the changed values.

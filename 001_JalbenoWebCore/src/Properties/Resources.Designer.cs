@@ -84,6 +84,12 @@ namespace Jalbeno.WebCore.Properties {
             }
         }
 
+        public static string AccountController_GeneratePasswordResetTokenFailed {
+            get {
+                return ResourceManager.GetString("AccountController_GeneratePasswordResetTokenFailed", resourceCulture);
+            }
+        }
+
         public static string AccountController_LogOn_InvalidSecurityToken {
             get {
                 return ResourceManager.GetString("AccountController_LogOn_InvalidSecurityToken", resourceCulture);

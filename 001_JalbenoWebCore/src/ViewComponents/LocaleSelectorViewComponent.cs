@@ -26,8 +26,8 @@ namespace Jalbeno.WebCore.ViewComponents
       var routeValues = new RouteValueDictionary(this.ViewContext.RouteData.Values);
       foreach (var item in this.ViewContext.HttpContext.Request.Query)
       {
-        // Add throws if a query key matches an existing route value such as "id".
-        routeValues.Add(item.Key, item.Value);
+        // A query key that matches an existing route value such as "id" keeps the route value.
+        routeValues.TryAdd(item.Key, item.Value);
       }
 
       var urlHelper = this.m_urlHelperFactory.GetUrlHelper(this.ViewContext);

@@ -12,10 +12,7 @@ namespace Jalbeno.WCF.MasterDataService.Contracts.DataContracts
         [DataMember]
         public string Name { get; set; }
 
-        /// <summary>
-        /// Without DataMember this property is never sent to clients, so it stays null on the
-        /// receiving side.
-        /// </summary>
+        [DataMember]
         public String TimesAllowed { get; set; }
         
         /// <summary>

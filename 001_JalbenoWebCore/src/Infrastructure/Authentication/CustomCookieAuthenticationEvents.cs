@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Authentication.Cookies;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Http.Extensions;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.Routing;
 using Microsoft.Extensions.Logging;
@@ -44,8 +45,9 @@ namespace Jalbeno.WebCore.Infrastructure.Authentication
 
         private static bool IsJsonRequest(RedirectContext<CookieAuthenticationOptions> context)
         {
-            // Decides by the Accept header alone, not by path or content type.
-            return context.HttpContext.Request.Headers["Accept"].Contains("application/json", StringComparer.OrdinalIgnoreCase);
+            // Decides by the Accept header alone, not by path or content type. Any media type in
+            // the header's list counts, whatever comes beside it.
+            return context.HttpContext.Request.GetTypedHeaders().Accept.Any(a => a.MediaType.Equals("application/json", StringComparison.OrdinalIgnoreCase));
         }
 
         private string GetRedirectUrl(RedirectContext<CookieAuthenticationOptions> context, [AspMvcAction] string action, [AspMvcController] string controller)
@@ -59,9 +61,9 @@ namespace Jalbeno.WebCore.Infrastructure.Authentication
             }; //Due to its special status as the default value, lang doesn't need to show in the URL.
 
             //remove changeCulture query that WalkInVisitorFilterAttribute had added
-            Uri originalRedirectUri = new(context.RedirectUri);
-            // Reads the return URL from the redirect URI the cookie handler built. new Uri accepts
-            // only an absolute URI, and an absent parameter gives null.
+            Uri originalRedirectUri = new(new Uri(context.Request.GetEncodedUrl()), context.RedirectUri);
+            // Reads the return URL from the redirect URI the cookie handler built, absolute or
+            // host-relative (as on log-out). An absent parameter gives null.
             string returnUrl = System.Web.HttpUtility.ParseQueryString(originalRedirectUri.Query)[context.Options.ReturnUrlParameter]!;
             parameter.Add(context.Options.ReturnUrlParameter, returnUrl);
 
@@ -84,7 +86,7 @@ namespace Jalbeno.WebCore.Infrastructure.Authentication
         public override Task RedirectToLogout(RedirectContext<CookieAuthenticationOptions> context)
         {
             context.RedirectUri = GetRedirectUrl(context, "Logout", "Account");
-            return base.RedirectToAccessDenied(context);
+            return base.RedirectToLogout(context);
         }
 
         public override Task ValidatePrincipal([NotNull] CookieValidatePrincipalContext context)

@@ -85,14 +85,17 @@ namespace Jalbeno.WebCore.Infrastructure.Cookies
         }
 
         /// <summary>
-        /// The acquirer runs only when reading throws. A missing cookie gives empty JSON, which
-        /// returns default without calling it.
+        /// The acquirer runs, and its value is stored, when the cookie is missing or reading it
+        /// throws.
         /// </summary>
         public T? GetOrSet<T>(string key, Func<T?> acquirer, int? expireTime = null)
         {
             try
             {
-                return GetExisting<T?>(key);
+                if (Contains(key))
+                {
+                    return GetExisting<T?>(key);
+                }
             }
             catch { }
             T? value = acquirer();
@@ -104,7 +107,10 @@ namespace Jalbeno.WebCore.Infrastructure.Cookies
         {
             try
             {
-                return GetExisting<T?>(key);
+                if (Contains(key))
+                {
+                    return GetExisting<T?>(key);
+                }
             }
             catch { }
             T? value = acquirer();

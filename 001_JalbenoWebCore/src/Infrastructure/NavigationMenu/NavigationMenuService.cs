@@ -64,7 +64,7 @@ internal class NavigationMenuService : INavigationMenuService
         if (userClaimsPrincipal.Identity?.IsAuthenticated == false)
         {
             // Filter out anything that is not unconditionally allow anonymous users to access.
-            menuEntryNodes = menuEntryNodes.Where(n => n != null && !n.IsAuthenticationRequired && !n.IsContactRequired);
+            menuEntryNodes = menuEntryNodes.Where(n => n != null && !n.IsAuthenticationRequired && !n.IsContactRequired).OrderBy(n => n.OrderIndex);
         }
         else
         {
@@ -140,9 +140,8 @@ internal class NavigationMenuService : INavigationMenuService
                 menuEntryNode.Text = name;
             }
 
-            // Any action with a DisplayAttribute must set Order, because the Order getter throws
-            // when no order was set.
-            menuEntryNode.OrderIndex = displayAttribute.Order;
+            // An action whose DisplayAttribute sets no Order keeps the default order.
+            menuEntryNode.OrderIndex = displayAttribute.GetOrder() ?? menuEntryNode.OrderIndex;
         }
 
         var authorizeAttributes = actionDescriptor.EndpointMetadata.OfType<AuthorizeAttribute>();
@@ -163,7 +162,7 @@ internal class NavigationMenuService : INavigationMenuService
                 // Policy names are compared exactly without trimming, so list them with no spaces
                 // after the commas.
                 var policies = authorizeAttribute.Policy.Split(",");
-                menuEntryNode.IsContactRequired = policies.Contains("ContactRequired");
+                menuEntryNode.IsContactRequired |= policies.Contains("ContactRequired");
             }
         }
 
