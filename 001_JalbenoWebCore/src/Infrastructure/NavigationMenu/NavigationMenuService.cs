@@ -64,17 +64,16 @@ internal class NavigationMenuService : INavigationMenuService
         if (userClaimsPrincipal.Identity?.IsAuthenticated == false)
         {
             // Filter out anything that is not unconditionally allow anonymous users to access.
-            menuEntryNodes = menuEntryNodes.Where(n => n != null && !n.IsAuthenticationRequired && !n.IsContactRequired).OrderBy(n => n.OrderIndex);
+            menuEntryNodes = menuEntryNodes.Where(n => n != null && !n.IsAuthenticationRequired && !n.IsContactRequired);
         }
         else
         {
             // Filter out the menu entries not awailable to the user principal.
             menuEntryNodes = menuEntryNodes
-                .Where(n => !ShouldEntryBeFilteredOut(n.RequiredRoles, userClaimsPrincipal, n.IsContactRequired))
-                .OrderBy(n => n.OrderIndex);
+                .Where(n => !ShouldEntryBeFilteredOut(n.RequiredRoles, userClaimsPrincipal, n.IsContactRequired));
         }
 
-        return menuEntryNodes.ToList();
+        return menuEntryNodes.OrderBy(n => n.OrderIndex).ToList();
     }
 
     private IEnumerable<MenuEntryNode> CreateMenuEntryNodes()
