@@ -246,10 +246,6 @@ namespace Jalbeno.WebCore.Controllers
             JsonConvert.PopulateObject(values, statusModel, new JsonSerializerSettings { DateTimeZoneHandling = DateTimeZoneHandling.Local });
             pss = ConvertToDto(statusModel, pss);
             pss = pssClient.Proxy.ValidatePersStatusDTO(pss);
-            if (pss.ValidationInfos.Any())
-            {
-                return BadRequest(pss.ValidationInfos.JoinToString("</br>", n => n.Text));
-            }
             var serviceClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
             pss = serviceClient.Proxy.SavePersStatus(pss);
             if (pss.ValidationInfos.Any())
