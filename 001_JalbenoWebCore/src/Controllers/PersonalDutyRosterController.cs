@@ -75,7 +75,7 @@ namespace Jalbeno.WebCore.Controllers
 
             var period = ParseWeek(periodString);
 
-            var pers2 = new Period
+            var servicePeriod = new Period
             {
                 Start = period.Start,
                 End = period.End
@@ -84,7 +84,7 @@ namespace Jalbeno.WebCore.Controllers
             var model = new PersonalDutyRosterModel
             {
                 Period = period,
-                Shifts = GetShiftEntriesByPeriod(pers2).GroupBy(n => n.Date).ToDictionary(n => n.Key, n => n.ToList())
+                Shifts = GetShiftEntriesByPeriod(servicePeriod).GroupBy(n => n.Date).ToDictionary(n => n.Key, n => n.ToList())
             };
 
             var html = await m_viewRenderService.RenderToStringAsync(this, "_DutyRosterTable", model);
@@ -129,7 +129,7 @@ namespace Jalbeno.WebCore.Controllers
                     // A new shift on an existing roster entry gets the key
                     // "WS{entryId}-{shiftCount}*", where the index is one past the last shift. For
                     // example, entry 42 with 2 shifts gives "WS42-2*".
-                    var newKey = $"WS{rosterEntry.RosterEntryId}-{rosterEntry.ShiftEntries.Length}*";
+                    var newKey = $"{ShiftEntry.c_Prefix}{rosterEntry.RosterEntryId}-{rosterEntry.ShiftEntries.Length}*";
 
                     shift = new ShiftEntry(rosterEntry.ContractId, rosterEntry.Date, newKey)
                     {
@@ -303,7 +303,7 @@ namespace Jalbeno.WebCore.Controllers
 
             // "WS{dutyRosterId}-*" is the key for a shift that is not saved yet. The posted values
             // may overwrite it, along with contract, date and the other fields.
-            var se = new ShiftEntry(contractId, date, $"WS{dutyRosterId}-*")
+            var se = new ShiftEntry(contractId, date, $"{ShiftEntry.c_Prefix}{dutyRosterId}-*")
             {
                 IsEditable = true
             };
@@ -544,25 +544,25 @@ namespace Jalbeno.WebCore.Controllers
             // Accepts "yyyy-Wnn" or "yyyy-Mnn": the first four characters are the year and
             // characters 6–7 the number, so "2024-W05" gives week 5 and "2024-M03" gives March.
             // Any string that fails these checks falls back to today as a one-day period.
-            if (weekString is { Length: >= 7 } && int.TryParse(weekString[..4], out var yearId))
+            if (weekString is { Length: >= 7 } && int.TryParse(weekString[..4], out var year))
             {
                 // The week branch is tried first, so a string containing both a W and an M is read
                 // as a week. If its number does not parse, the month branch is tried next.
                 if (weekString.Contains('W') || weekString.Contains('w'))
                 {
-                    if (int.TryParse(weekString.Substring(6, 2), out var weekId))
+                    if (int.TryParse(weekString.Substring(6, 2), out var week))
                     {
-                        return new YearWeek(yearId, weekId).Period;
+                        return new YearWeek(year, week).Period;
                     }
                 }
 
                 if (weekString.Contains('M') || weekString.Contains('m'))
                 {
-                    if (int.TryParse(weekString.Substring(6, 2), out var monthId))
+                    if (int.TryParse(weekString.Substring(6, 2), out var month))
                     {
                         // A month outside 1–12 makes the DateTime constructor throw rather than
                         // fall back to today.
-                        var start = new DateTime(yearId, monthId, 1);
+                        var start = new DateTime(year, month, 1);
 
                         return new Zeitraum(start, start.GetLastDayInMonth());
                     }

@@ -106,11 +106,11 @@ namespace Jalbeno.WebCore.Controllers
         public async Task<ActionResult<List<PersonStatusModel>>> GetPersonStatusByPeriod(DataSourceLoadOptions loadOptions)
         {
             Period period;
-            string pstring = Request.QueryString.Value;
-            if (string.IsNullOrEmpty(pstring))
+            string periodString = Request.QueryString.Value;
+            if (string.IsNullOrEmpty(periodString))
             {
-                pstring = DateTime.Today.Date.ToString("yyyy-MM-dd")+"-"+new DateTime(DateTime.Today.Year, 12, 31).ToString("yyyy-MM-dd");
-                period = ParsePeriodString(pstring);
+                periodString = DateTime.Today.Date.ToString("yyyy-MM-dd")+"-"+new DateTime(DateTime.Today.Year, 12, 31).ToString("yyyy-MM-dd");
+                period = ParsePeriodString(periodString);
             }
             else
             {
@@ -126,8 +126,7 @@ namespace Jalbeno.WebCore.Controllers
             {
                 return new List<PersonStatusModel>();
             }
-            ActionResult<List<PersonStatusModel>> result = await GetPersonStatusesFromDatabase(period, personId.Value);
-            return result;
+            return await GetPersonStatusesFromDatabase(period, personId.Value);
         }
 
         private async Task<ActionResult<List<PersonStatusModel>>> GetPersonStatusesFromDatabase(Period period, int personId)
@@ -153,16 +152,16 @@ namespace Jalbeno.WebCore.Controllers
                 {
                     if (int.TryParse(weekString.Substring(6, 2), out int kw))
                     {
-                        Zeitraum per = new YearWeek(year, kw).Period;
-                        return new Period { Start = per.Start, End = per.End };
+                        Zeitraum weekPeriod = new YearWeek(year, kw).Period;
+                        return new Period { Start = weekPeriod.Start, End = weekPeriod.End };
                     }
                 }
                 if (weekString.Contains("M") || weekString.Contains("m"))
                 {
                     if (int.TryParse(weekString.Substring(6, 2), out int month))
                     {
-                        var start2 = new DateTime(year, month, 1);
-                        return new Period {End = start2.GetLastDayInMonth(), Start = start2 };
+                        var monthStart = new DateTime(year, month, 1);
+                        return new Period {End = monthStart.GetLastDayInMonth(), Start = monthStart };
                     }
                 }
 
@@ -183,10 +182,10 @@ namespace Jalbeno.WebCore.Controllers
             result = ConvertToDto(newStatusModel, result);
             result.PersonId = (int)personid;
             var serviceClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
-            EditablePersonStatusDto command = serviceClient.Proxy.SavePersStatus(result);
-            if (command.ValidationInfos.Any())
+            EditablePersonStatusDto savedStatus = serviceClient.Proxy.SavePersStatus(result);
+            if (savedStatus.ValidationInfos.Any())
             {
-                return BadRequest(command.ValidationInfos.JoinToString("</br>", n => n.Text));
+                return BadRequest(savedStatus.ValidationInfos.JoinToString("</br>", n => n.Text));
             }
             return Ok();
         }
@@ -194,8 +193,8 @@ namespace Jalbeno.WebCore.Controllers
         public IActionResult DeletePersonStatus(int key, string values)
         {
             var pssClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
-            var pss = pssClient.Proxy.GetEditablePersonStatusByID(key);
-            if (!pssClient.Proxy.DeletePersonStatusDTO(pss))
+            var personStatus = pssClient.Proxy.GetEditablePersonStatusByID(key);
+            if (!pssClient.Proxy.DeletePersonStatusDTO(personStatus))
             {
                 return BadRequest();
             }
@@ -237,20 +236,20 @@ namespace Jalbeno.WebCore.Controllers
                 return BadRequest("Key is 0");
             }
             var pssClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
-            var pss = pssClient.Proxy.GetEditablePersonStatusByID(key);
+            var personStatus = pssClient.Proxy.GetEditablePersonStatusByID(key);
             if (string.IsNullOrEmpty(values))
             {
                 return BadRequest("No Values to Change");
             }
-            var statusModel = Convert(pss);
+            var statusModel = Convert(personStatus);
             JsonConvert.PopulateObject(values, statusModel, new JsonSerializerSettings { DateTimeZoneHandling = DateTimeZoneHandling.Local });
-            pss = ConvertToDto(statusModel, pss);
-            pss = pssClient.Proxy.ValidatePersStatusDTO(pss);
+            personStatus = ConvertToDto(statusModel, personStatus);
+            personStatus = pssClient.Proxy.ValidatePersStatusDTO(personStatus);
             var serviceClient = m_serviceClientProvider.GetServiceClient<IPersonStatusService>(User.GetAuthentication());
-            pss = serviceClient.Proxy.SavePersStatus(pss);
-            if (pss.ValidationInfos.Any())
+            personStatus = serviceClient.Proxy.SavePersStatus(personStatus);
+            if (personStatus.ValidationInfos.Any())
             {
-                return BadRequest(pss.ValidationInfos.JoinToString("</br>", n => n.Text));
+                return BadRequest(personStatus.ValidationInfos.JoinToString("</br>", n => n.Text));
             }
             return Ok();
         }

@@ -43,7 +43,7 @@ namespace Jalbeno.WebCore.Models
 		/// <summary>
 		/// Builds a new list on each call, always in this order: Outlook, Apple, Google.
 		/// </summary>
-		public static System.Collections.Generic.List<WebCalendarSubscriptionItemModel> GetWebclandarSubscriptionDataSource(
+		public static System.Collections.Generic.List<WebCalendarSubscriptionItemModel> GetWebCalendarSubscriptionDataSource(
 			IUrlHelper url)
 		{
 			var ret = new System.Collections.Generic.List<WebCalendarSubscriptionItemModel>

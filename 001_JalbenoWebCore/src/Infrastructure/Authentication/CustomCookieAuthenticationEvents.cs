@@ -38,8 +38,7 @@ namespace Jalbeno.WebCore.Infrastructure.Authentication
                 context.Response.StatusCode = (int)HttpStatusCode.Unauthorized;
                 return Task.CompletedTask;
             }
-            string redirectUrl = GetRedirectUrl(context, "Logon", "Account");
-            context.RedirectUri = redirectUrl;
+            context.RedirectUri = GetRedirectUrl(context, "Logon", "Account");
             return base.RedirectToLogin(context);
         }
 
@@ -68,8 +67,7 @@ namespace Jalbeno.WebCore.Infrastructure.Authentication
             parameter.Add(context.Options.ReturnUrlParameter, returnUrl);
 
             // Produces a path, not an absolute URL.
-            string redirectUrl = m_generator.GetPathByAction(httpContext: context.HttpContext, action: action, controller: controller, values: parameter)!;
-            return redirectUrl;
+            return m_generator.GetPathByAction(httpContext: context.HttpContext, action: action, controller: controller, values: parameter)!;
         }
 
         public override Task RedirectToAccessDenied(RedirectContext<CookieAuthenticationOptions> context)

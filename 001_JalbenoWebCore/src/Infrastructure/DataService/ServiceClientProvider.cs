@@ -70,14 +70,14 @@ public class ServiceClientProvider : IServiceClientProvider
 
     private Uri GetServiceAddress(string serviceBaseAddress, string servicePath)
     {
-        var serviceAddressStringBuilder = new UriBuilder(serviceBaseAddress);
+        var serviceAddressBuilder = new UriBuilder(serviceBaseAddress);
         if (!servicePath.StartsWith("/"))
         {
             servicePath = "/" + servicePath;
         }
-        serviceAddressStringBuilder.Path = servicePath;
+        serviceAddressBuilder.Path = servicePath;
 
-        return serviceAddressStringBuilder.Uri;
+        return serviceAddressBuilder.Uri;
     }
 
     private JalbenoDataServiceOptions GetServiceOptions(DataServiceSettings dataServiceSettings)

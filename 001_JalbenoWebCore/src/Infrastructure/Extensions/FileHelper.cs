@@ -10,18 +10,18 @@ public static class FileHelper
     {
         // Decided by file extension alone, and the content is not inspected. "photo.png" maps to
         // "image/png".
-        if (m_fileExtensionContentTypeProvider.TryGetContentType(file, out string? mm))
+        if (m_fileExtensionContentTypeProvider.TryGetContentType(file, out string? contentType))
         {
-            return mm.StartsWith("image");
+            return contentType.StartsWith("image");
         }
         return false;
     }
 
     public static string GetMimeType(this string file)
     {
-        if (m_fileExtensionContentTypeProvider.TryGetContentType(file, out string? mm))
+        if (m_fileExtensionContentTypeProvider.TryGetContentType(file, out string? contentType))
         {
-            return mm;
+            return contentType;
         }
         // Returns null for unknown extensions.
         return null;

@@ -195,16 +195,16 @@ internal class NavigationMenuService : INavigationMenuService
             return false;
         }
 
-        foreach (var roleOrNotNull in requiredRoles)
+        foreach (var roleGroup in requiredRoles)
         {
             // A group that ended up empty, e.g. from Roles=" , ", imposes no requirement.
-            if (roleOrNotNull.Length == 0)
+            if (roleGroup.Length == 0)
             {
                 continue;
             }
 
             // Every non-empty group needs at least one role the principal holds.
-            if (!roleOrNotNull.Any(principal.IsInRole))
+            if (!roleGroup.Any(principal.IsInRole))
             {
                 // This controller action is not available to the principal.
                 return true;
