@@ -24,7 +24,6 @@ namespace AspNetCore
     using Jalbeno.WCF.WebCalendarService.Contracts;
     using Jalbeno.WebCore;
     using Jalbeno.WebCore.Models.Persons;
-    using PersonAttachmentExtendedEntity = Jalbeno.WebCore.Models.Persons.PersonAttachmentInfo;
     using Dx = DevExtreme.AspNet.Mvc.Factories;
 #line default
 
@@ -108,7 +107,7 @@ WriteAttributeValue("", 236, Url.Content("~/js/jalbeno/miscFunctions.js"), 236, 
             __tagHelperExecutionContext.Add(__Microsoft_AspNetCore_Mvc_TagHelpers_PartialTagHelper);
             __Microsoft_AspNetCore_Mvc_TagHelpers_PartialTagHelper.Name = (string)__tagHelperAttribute_0.Value;
             __tagHelperExecutionContext.AddTagHelperAttribute(__tagHelperAttribute_0);
-            __Microsoft_AspNetCore_Mvc_TagHelpers_PartialTagHelper.Model = (object)Model;
+            __Microsoft_AspNetCore_Mvc_TagHelpers_PartialTagHelper.Model = Model;
             __tagHelperExecutionContext.AddTagHelperAttribute("model", __Microsoft_AspNetCore_Mvc_TagHelpers_PartialTagHelper.Model, global::Microsoft.AspNetCore.Razor.TagHelpers.HtmlAttributeValueStyle.DoubleQuotes);
             await __tagHelperRunner.RunAsync(__tagHelperExecutionContext);
             // If the partial helper left the content untouched, the (empty) child content is
@@ -158,19 +157,19 @@ Write(Html.DevExtreme().DataGrid()
 							.OnClick(@"function (e) { openAttachment(e.row.data); }")
 						);
 					columns.Add()
-						.DataField(nameof(PersonAttachmentExtendedEntity.MimeTypeCategory))
+						.DataField(nameof(PersonAttachmentInfo.MimeTypeCategory))
 						.Caption("Art");
 					columns.Add()
-						.DataField(nameof(PersonAttachmentExtendedEntity.Name))
+						.DataField(nameof(PersonAttachmentInfo.Name))
 						.Caption("Name");
 					columns.Add()
-						.DataField(nameof(PersonAttachmentExtendedEntity.CreatedOn))
+						.DataField(nameof(PersonAttachmentInfo.CreatedOn))
 						.Caption("Erstellt am");
 					columns.Add()
-						.DataField(nameof(PersonAttachmentExtendedEntity.OwnerName))
+						.DataField(nameof(PersonAttachmentInfo.OwnerName))
 						.Caption("Besitzer");
 					columns.Add()
-						.DataField(nameof(PersonAttachmentExtendedEntity.Note))
+						.DataField(nameof(PersonAttachmentInfo.Note))
 						.Caption("Bemerkung");
 				})
 				.ColumnChooser(c => c

@@ -140,7 +140,7 @@ Write(Url.Action("GetWebCalendarProfiles", "WebCalendar"));
 #nullable restore
 #line 48 "/Views/WebCalendar/Index.cshtml"
   
-	var info = Model.WebCalendarProfiles.GroupBy(m => m.SectionId)
+	var profileGroups = Model.WebCalendarProfiles.GroupBy(m => m.SectionId)
 	                                    .Select(g => new { key = g.Key, items = g.ToArray() })
 	                                    .ToArray();
 
@@ -197,7 +197,7 @@ Write(Html.DevExtreme()
 	         .ActiveStateEnabled(false)
 	         .HoverStateEnabled(false)
 	         .FocusStateEnabled(false)
-	         .DataSource(info)
+	         .DataSource(profileGroups)
 	         .Grouped(true)
 	         .CollapsibleGroups(true)
 	         .GroupTemplate(new RazorBlock(item => new global::Microsoft.AspNetCore.Mvc.Razor.HelperResult(async(__razor_template_writer) => {

@@ -253,7 +253,7 @@ using Jalbeno.WebCore.Models.PersonalAbsences;
         function reloadData() {
 			$(""#personStatusGrid"").dxDataGrid(""getDataSource"").reload();			           
 		} 
-        function get_cookie_name(name) {
+        function getCookieValue(name) {
 				var match = document.cookie.match(new RegExp('(^| )' + name + '=([^;]+)'));
 				if (match) {
 					return match[2];

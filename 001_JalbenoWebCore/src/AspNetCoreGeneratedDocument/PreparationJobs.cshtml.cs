@@ -381,7 +381,7 @@ WriteAttributeValue("", 265, Url.Content("~/js/jalbeno/miscFunctions.js"), 265, 
 #line default
 #line hidden
 #nullable disable
-                WriteLiteral("\";\r\n\t\t\twindow.location.href = Jalbeno.Tools.getCiscoVpnCompatibleUrl(uri + \"?roleJobStepId=\" + roleJobStep.RoleJobStepId);\r\n\t\t}\r\n\t\tfunction onInitNewRow(e) {\r\n\t\t\te.data.RoleId = roleId;\r\n\t\t}\r\n\t\tfunction gridOnEditingStart(e) {\r\n\t\t\tconsole.log('gridOnEditingStart:', { e });\r\n\t\t\trowData = e.data;\r\n\t\t}\r\n\t\tfunction profileImageTemplate(data, itemElement) {\r\n\t\t\tvar uri = \"");
+                WriteLiteral("\";\r\n\t\t\twindow.location.href = Jalbeno.Tools.getCiscoVpnCompatibleUrl(uri + \"?roleJobStepId=\" + roleJobStep.RoleJobStepId);\r\n\t\t}\r\n\t\tfunction onRowInserting(e) {\r\n\t\t\te.data.RoleId = roleId;\r\n\t\t}\r\n\t\tfunction gridOnEditingStart(e) {\r\n\t\t\tconsole.log('gridOnEditingStart:', { e });\r\n\t\t\trowData = e.data;\r\n\t\t}\r\n\t\tfunction roleJobStepPictureTemplate(data, itemElement) {\r\n\t\t\tvar uri = \"");
 #nullable restore
 #line 29 "C:\App\trunk\Web\WebCore\Views\Roles\PreparationJobs.cshtml"
                 Write(Url.Action("Picture", "RoleJobSteps"));
@@ -476,7 +476,7 @@ Write(Html.DevExtreme().DataGrid<RoleJobStep>()
 						.ColSpan(2)
 						.Caption("Foto")
 						.Items(groupItems => {
-							groupItems.AddSimple().Template(new TemplateName("image1"));
+							groupItems.AddSimple().Template(new TemplateName("roleJobStepPicture"));
 							});
 						})
 					);
@@ -485,7 +485,7 @@ Write(Html.DevExtreme().DataGrid<RoleJobStep>()
 				.AllowColumnReordering(true)
 				.RowAlternationEnabled(true)
 				.ShowBorders(true)
-				.OnRowInserting("onInitNewRow")
+				.OnRowInserting("onRowInserting")
 				.Columns(columns => {
 						columns.Add()
 						.Type(GridCommandColumnType.Buttons);
@@ -512,7 +512,7 @@ Write(Html.DevExtreme().DataGrid<RoleJobStep>()
             WriteLiteral("\r\n\r\n");
 #nullable restore
 #line 139 "C:\App\trunk\Web\WebCore\Views\Roles\PreparationJobs.cshtml"
- using (Html.DevExtreme().NamedTemplate("image1")) {
+ using (Html.DevExtreme().NamedTemplate("roleJobStepPicture")) {
 
 #line default
 #line hidden
@@ -524,7 +524,7 @@ Write(Html.DevExtreme().Form<RoleJobStep>()
 				.FormData(new JS("rowData"))
 				.Items(items => {
 					items.AddGroup().Items(groupItems => {
-						groupItems.AddSimpleFor(p => p.RoleJobStepId).Label(l => { l.Visible(false); }).Template(new JS("profileImageTemplate"));
+						groupItems.AddSimpleFor(p => p.RoleJobStepId).Label(l => { l.Visible(false); }).Template(new JS("roleJobStepPictureTemplate"));
 						});
 					})
 				);
