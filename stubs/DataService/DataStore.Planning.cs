@@ -70,9 +70,9 @@ public partial class DataStore
     // The casts of the contract at activities that start within the days.
     public IEnumerable<(PlannedCast Cast, PlannedActivity Activity)> CastsOf(int contractId, DateTime from, DateTime to) =>
         Planning.Casts.Where(c => c.ContractId == contractId)
-            .Select(c => (c, FindActivity(c.ActivityId)))
-            .Where(c => c.Item2 != null && c.Item2.StartsWithin(from, to))
-            .OrderBy(c => c.Item2.Start);
+            .Select(c => (Cast: c, Activity: FindActivity(c.ActivityId)))
+            .Where(c => c.Activity != null && c.Activity.StartsWithin(from, to))
+            .OrderBy(c => c.Activity.Start);
 
     // Appointments of the person within the days: duty roster shifts, casts and absences, as asked.
     public List<Appointment> PersonAppointments(int personId, DateTime from, DateTime to, bool dutyRoster, bool casts, bool absences)

@@ -3,7 +3,7 @@ using System.Text.Json;
 
 namespace Jalbeno.WebCore.Tests;
 
-// Issue 10, orchestra planning (licensed by theaOrchesterWeb): job 23.
+// Orchestra planning (licensed by theaOrchesterWeb).
 [Collection(nameof(WebApp))]
 public class OrchestraTests(WebApp app)
 {

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 
 namespace Jalbeno.WebCore.Tests;
 
-// Issue 11, the personal duty roster (licensed by velmetraPersoWeb) and absences (theaOrchesterWeb): jobs 27 and 28.
+// The personal duty roster (licensed by velmetraPersoWeb) and absences (theaOrchesterWeb).
 [Collection(nameof(WebApp))]
 public class PersonalTests(WebApp app)
 {
@@ -44,15 +44,15 @@ public class PersonalTests(WebApp app)
         Assert.Contains("\"ShiftEntryKey\":\"WS5-1*\"", await client.GetStringAsync("/PersonalDutyRoster/EditShift?key=WS5-*"));
         var day = Day(3);
         var posted = await client.PostAsync("/PersonalDutyRoster/PostShiftView", Form("key", "WS5-*", "values",
-            $"{{\"ShiftEntryKey\":\"WS5-1*\",\"ContractId\":1,\"Date\":\"{day}T00:00:00\",\"Start\":\"{day}T18:00:00\",\"End\":\"{day}T20:00:00\",\"Note\":\"tests11\"}}"));
+            $"{{\"ShiftEntryKey\":\"WS5-1*\",\"ContractId\":1,\"Date\":\"{day}T00:00:00\",\"Start\":\"{day}T18:00:00\",\"End\":\"{day}T20:00:00\",\"Note\":\"test note\"}}"));
         var rows = await Html(posted);
         Assert.Contains("<span>WS5-1</span>", rows);
-        Assert.Contains(">tests11</span>", rows);
+        Assert.Contains(">test note</span>", rows);
         // A shift added without its day is refused with the model's message.
-        await Refused(await client.PostAsync("/PersonalDutyRoster/InsertShift", Form("values", "{\"Note\":\"tests11\"}", "date", "", "contractId", "1", "dutyRosterId", "5")), "The value '' is invalid.");
+        await Refused(await client.PostAsync("/PersonalDutyRoster/InsertShift", Form("values", "{\"Note\":\"test note\"}", "date", "", "contractId", "1", "dutyRosterId", "5")), "The value '' is invalid.");
 
-        var changed = await client.PutAsync("/PersonalDutyRoster/PutShift", Form("key", "WS5-1", "values", "{\"Note\":\"tests11 changed\"}"));
-        Assert.Equal("tests11 changed", JsonDocument.Parse(await changed.Content.ReadAsStringAsync()).RootElement.GetProperty("Note").GetString());
+        var changed = await client.PutAsync("/PersonalDutyRoster/PutShift", Form("key", "WS5-1", "values", "{\"Note\":\"test note changed\"}"));
+        Assert.Equal("test note changed", JsonDocument.Parse(await changed.Content.ReadAsStringAsync()).RootElement.GetProperty("Note").GetString());
 
         // Removed as the popup's delete does: the entry is put back with its other shifts.
         var shifts = JsonDocument.Parse(await client.GetStringAsync("/PersonalDutyRoster/GetShiftEntriesByRosterId?id=5")).RootElement.EnumerateArray().ToArray();
@@ -105,7 +105,7 @@ public class PersonalTests(WebApp app)
         Assert.Equal(HttpStatusCode.OK, cleared.StatusCode);
 
         var added = await client.PostAsync("/PersonalPersonStatus/AddPersonStatus",
-            Form("values", $"{{\"ShiftTypeID\":5,\"StartDate\":\"{Day(60)}\",\"EndDate\":\"{Day(61)}\",\"Note\":\"tests11\"}}"));
+            Form("values", $"{{\"ShiftTypeID\":5,\"StartDate\":\"{Day(60)}\",\"EndDate\":\"{Day(61)}\",\"Note\":\"test note\"}}"));
         Assert.Equal(HttpStatusCode.OK, added.StatusCode);
         var id = (await Absences(client, 60, 60)).Single().GetProperty("PersonStatusId").GetInt32();
 
@@ -113,7 +113,7 @@ public class PersonalTests(WebApp app)
         Assert.Equal(HttpStatusCode.OK, changed.StatusCode);
         var absence = (await Absences(client, 62, 62)).Single();
         Assert.Equal(id, absence.GetProperty("PersonStatusId").GetInt32());
-        Assert.Equal("tests11", absence.GetProperty("Note").GetString());
+        Assert.Equal("test note", absence.GetProperty("Note").GetString());
 
         var deleted = await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "/PersonalPersonStatus/DeletePersonStatus") { Content = Form("key", $"{id}") });
         Assert.Equal(HttpStatusCode.OK, deleted.StatusCode);

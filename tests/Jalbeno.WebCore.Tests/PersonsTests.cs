@@ -3,7 +3,7 @@ using System.Text;
 
 namespace Jalbeno.WebCore.Tests;
 
-// Issue 9, persons (jobs 17, 18): licensed by theaMaskWeb or theaContactWeb.
+// Persons: licensed by theaMaskWeb or theaContactWeb.
 [Collection(nameof(WebApp))]
 public class PersonsTests(WebApp app)
 {

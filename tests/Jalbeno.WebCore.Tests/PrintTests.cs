@@ -3,8 +3,8 @@ using Jalbeno.DataService;
 
 namespace Jalbeno.WebCore.Tests;
 
-// Issue 10, plans and prints: schedules (licensed by velmetraDispoWeb), duty roster print and month report
-// (theaPersoWeb; the month report for a user linked to a person): jobs 24-26.
+// Plans and prints: schedules (licensed by velmetraDispoWeb), duty roster print and month report
+// (theaPersoWeb; the month report for a user linked to a person).
 [Collection(nameof(WebApp))]
 public class PrintTests(WebApp app)
 {

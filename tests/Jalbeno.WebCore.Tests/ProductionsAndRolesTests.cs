@@ -4,7 +4,7 @@ using System.Text.Json;
 
 namespace Jalbeno.WebCore.Tests;
 
-// Issue 9, productions (licensed by theaMaskWeb), roles and role job steps (any signed-in user): jobs 19-22.
+// Productions (licensed by theaMaskWeb), roles and role job steps (any signed-in user).
 [Collection(nameof(WebApp))]
 public class ProductionsAndRolesTests(WebApp app)
 {
@@ -108,16 +108,16 @@ public class ProductionsAndRolesTests(WebApp app)
 
         // The scene grid posts every value of its popup (the hidden columns carry scene, task and person).
         var added = await client.PostAsync("/RoleJobSteps/InsertRoleJobStep",
-            Form("values", "{\"Sort\":99,\"SceneId\":5,\"RoleJobStepCategoryId\":3,\"OnlyPersonId\":5,\"Description\":\"tests9 added\",\"RoleId\":2}"));
+            Form("values", "{\"Sort\":99,\"SceneId\":5,\"RoleJobStepCategoryId\":3,\"OnlyPersonId\":5,\"Description\":\"test step added\",\"RoleId\":2}"));
         Assert.Equal(HttpStatusCode.OK, added.StatusCode);
-        var step = (await Steps(client, "Scene", 2)).Single(s => s.GetProperty("Description").GetString() == "tests9 added");
+        var step = (await Steps(client, "Scene", 2)).Single(s => s.GetProperty("Description").GetString() == "test step added");
         var id = step.GetProperty("RoleJobStepId").GetInt32();
         Assert.Equal([5, 3, 5], new[] { "SceneId", "RoleJobStepCategoryId", "OnlyPersonId" }.Select(n => step.GetProperty(n).GetInt32()));
 
-        var changed = await client.PutAsync("/RoleJobSteps/UpdateRoleJobStep", Form("key", $"{id}", "values", "{\"SceneId\":2,\"RoleJobStepCategoryId\":4,\"Description\":\"tests9 changed\"}"));
+        var changed = await client.PutAsync("/RoleJobSteps/UpdateRoleJobStep", Form("key", $"{id}", "values", "{\"SceneId\":2,\"RoleJobStepCategoryId\":4,\"Description\":\"test step changed\"}"));
         Assert.Equal(HttpStatusCode.OK, changed.StatusCode);
         step = (await Steps(client, "Scene", 2)).Single(s => s.GetProperty("RoleJobStepId").GetInt32() == id);
-        Assert.Equal("tests9 changed", step.GetProperty("Description").GetString());
+        Assert.Equal("test step changed", step.GetProperty("Description").GetString());
         Assert.Equal([99, 2, 4, 5], new[] { "Sort", "SceneId", "RoleJobStepCategoryId", "OnlyPersonId" }.Select(n => step.GetProperty(n).GetInt32()));
 
         var deleted = await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "/RoleJobSteps/DeleteRoleJobStep") { Content = Form("key", $"{id}") });

@@ -2,7 +2,7 @@ using System.Text.Json;
 
 namespace Jalbeno.WebCore.Tests;
 
-// Issue 11, the web calendar profiles (licensed by theaDispoWeb) and their anonymous export: jobs 29 and 30.
+// The web calendar profiles (licensed by theaDispoWeb) and their anonymous export.
 [Collection(nameof(WebApp))]
 public class WebCalendarTests(WebApp app)
 {
@@ -29,22 +29,22 @@ public class WebCalendarTests(WebApp app)
         Assert.Contains("\"Id\":\"PersonalAppointments\"", form);
         Assert.Contains("\"dataField\":\"Name\",\"validationRules\":[{\"type\":\"required\",\"message\":\"The Name field is required.\"}]", form);
         var added = await client.PostAsync("/WebCalendar/AddNewPersonalWebCalendar",
-            Form("ProviderId", "PersonalAppointments", "Name", "tests11 Kalender", "Description", "neu"));
+            Form("ProviderId", "PersonalAppointments", "Name", "Test Kalender", "Description", "neu"));
         Assert.True((await Result(added)).GetProperty("Success").GetBoolean());
-        var profile = (await Profiles(client)).Single(p => p.GetProperty("Name").GetString() == "tests11 Kalender");
+        var profile = (await Profiles(client)).Single(p => p.GetProperty("Name").GetString() == "Test Kalender");
         var id = profile.GetProperty("Id").GetString();
         Assert.True(profile.GetProperty("AllowEditAndDelete").GetBoolean());
         // Its link is the anonymous export.
         var link = profile.GetProperty("InternalLink").GetString();
         Assert.EndsWith($"/WebCalendar/Export/{id}/basic.ics", link);
-        Assert.Contains("X-WR-CALNAME:tests11 Kalender", await app.Client().GetStringAsync(link));
+        Assert.Contains("X-WR-CALNAME:Test Kalender", await app.Client().GetStringAsync(link));
 
-        Assert.Contains("\"Name\":\"tests11 Kalender\"", await client.GetStringAsync($"/WebCalendar/EditPersonalAppointmentsWebCalendarContent?id={id}"));
+        Assert.Contains("\"Name\":\"Test Kalender\"", await client.GetStringAsync($"/WebCalendar/EditPersonalAppointmentsWebCalendarContent?id={id}"));
         var edited = await client.PostAsync("/WebCalendar/EditPersonalAppointmentsWebCalendar",
-            Form("Id", id, "Name", "tests11 changed", "WebCalendarProfileDataProviderId", "PersonalAppointments", "DaysOffsetInPast", "7", "DaysOffsetInFuture", "30"));
+            Form("Id", id, "Name", "Test Kalender neu", "WebCalendarProfileDataProviderId", "PersonalAppointments", "DaysOffsetInPast", "7", "DaysOffsetInFuture", "30"));
         Assert.True((await Result(edited)).GetProperty("Success").GetBoolean());
         var content = await client.GetStringAsync($"/WebCalendar/EditPersonalAppointmentsWebCalendarContent?id={id}");
-        Assert.Contains("\"Name\":\"tests11 changed\"", content);
+        Assert.Contains("\"Name\":\"Test Kalender neu\"", content);
         Assert.Contains("\"DaysOffsetInPast\":7", content);
 
         var deleted = await client.PostAsync("/WebCalendar/DeletePersonalWebCalendar", Form("id", id));
