@@ -19,8 +19,8 @@ namespace Jalbeno.WCF.MasterDataService.Contracts.DataContracts
         public bool IsDefault { get; set; }
         
         /// <summary>
-        /// Renaming or reordering members does not break clients, but changing a member name does,
-        /// since DataContract matches by name.
+        /// Reordering members does not break clients, but renaming one does, since DataContract
+        /// matches by name.
         /// </summary>
         [DataMember]
         public bool IsCommercial { get; set; }
